@@ -1,0 +1,6 @@
+/// <summary>
+/// Implemented by types that accept frames one at a time through addFrame.
+/// </summary>
+public interface TPFrameHolder {
+	void addFrame(TPFameInfo frame);
+}
