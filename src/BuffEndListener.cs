@@ -1,6 +1,5 @@
 using UnityEngine;
 
-public delegate void BuffEndHandler();
 
 /// <summary>
 /// Links a buff effect to the condition on the listened object that ends it.

@@ -1,6 +1,5 @@
 using UnityEngine;
 
-public delegate void BuffStartHandler();
 
 /// <summary>
 /// Mirrors IBuffEndListener, but for the condition on the listened object that starts the effect.

@@ -5,5 +5,3 @@ using UnityEngine;
 /// <summary>
 /// Takes no arguments; a subscriber must already know which effect it listens to.
 /// </summary>
-public delegate void EffectAppliedHandler();
-public delegate void EffectRemovedHandler();

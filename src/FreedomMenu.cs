@@ -102,7 +102,7 @@ public class FreedomMenu : MonoBehaviour
 	{
 		// Shown only outside tutorials, below level 6, with no dialog, scene load, unclaimed daily
 		// reward or starting news pending, and only on the main view.
-		bool b = (TutorialManager.Instance.activeTutorial == TutorialLevels.NONE &&
+		bool b = (TutorialManager.Instance.activeTutorial == TutorialLevels.TUT_NONE &&
 		          PlayerProgress.Instance.Player.PlayerLevel.Level < 6 && 
 		          !FreedomShopDialog.Instance.isWindowShowed &&
 		          !FreedomDialog.Instance.isWindowShowed &&
@@ -143,7 +143,7 @@ public class FreedomMenu : MonoBehaviour
 	{
 		// The back key does nothing while any tutorial runs. An open dialog or shop dialog takes
 		// the key before the menu does.
-		if ((Input.GetKeyDown(KeyCode.Escape)) && TutorialManager.Instance.activeTutorial == TutorialLevels.NONE)
+		if ((Input.GetKeyDown(KeyCode.Escape)) && TutorialManager.Instance.activeTutorial == TutorialLevels.TUT_NONE)
 		{
 			if (FreedomDialog.Instance.isWindowShowed)
 			{

@@ -38,7 +38,7 @@ public class WaveCounter : MonoBehaviour
 	void OnWaveIncreased (){
 
 		// No wave banner is shown during a priority run or while a tutorial is active.
-		if(PlayerProgress.Instance.isPriorityRun || TutorialManager.Instance.activeTutorial != TutorialType.NONE){
+		if(PlayerProgress.Instance.isPriorityRun || TutorialManager.Instance.activeTutorial != TutorialLevels.TUT_NONE){
 			return;
 		}
 

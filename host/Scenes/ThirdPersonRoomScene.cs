@@ -1,0 +1,12 @@
+using UnityEngine;
+
+namespace Host
+{
+	/// <summary>Builds the objects of ThirdPersonRoomScene.</summary>
+	public static class ThirdPersonRoomScene
+	{
+		public static void Build()
+		{
+		}
+	}
+}

@@ -1,0 +1,15 @@
+using UnityEngine;
+
+/// <summary>
+/// The daily reward pop-up. iwWaitClaim is true while today's reward waits to be claimed.
+/// </summary>
+public class DailyRewardU_Controller : MonoBehaviour
+{
+	public bool iwWaitClaim;
+
+	public void _OnClaimBtn()
+	{
+		iwWaitClaim = false;
+		gameObject.SetActive(false);
+	}
+}

@@ -1,0 +1,11 @@
+namespace Fentaza.Framework
+{
+	/// <summary>
+	/// Player gender reported to analytics.
+	/// </summary>
+	public enum GenderEnum
+	{
+		Male,
+		Female
+	}
+}

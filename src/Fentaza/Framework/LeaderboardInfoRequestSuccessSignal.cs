@@ -1,0 +1,9 @@
+using strange.extensions.signal.impl;
+
+namespace Fentaza.Framework
+{
+	/// <summary>
+	/// Carries the leaderboard information that was loaded.
+	/// </summary>
+	public class LeaderboardInfoRequestSuccessSignal : Signal<TTLeaderboardModel> {}
+}

@@ -1,0 +1,9 @@
+using strange.extensions.signal.impl;
+
+namespace Fentaza.Framework
+{
+	/// <summary>
+	/// Logs the player out.
+	/// </summary>
+	public class LogoutSignal : Signal {}
+}

@@ -1,0 +1,9 @@
+using strange.extensions.signal.impl;
+
+namespace Fentaza.Framework
+{
+	/// <summary>
+	/// Sent when a text post finished (true when posted).
+	/// </summary>
+	public class SocialPostCompletedSignal : Signal<bool> {}
+}

@@ -1,0 +1,9 @@
+using strange.extensions.signal.impl;
+
+namespace Fentaza.Framework
+{
+	/// <summary>
+	/// Posts a text message.
+	/// </summary>
+	public class SocialPostSignal : Signal<string> {}
+}

@@ -1,0 +1,36 @@
+/// <summary>
+/// The player's energy. Every change is announced through GameplayEventsManager with the energy
+/// fraction (0..1) before and after it.
+/// </summary>
+[System.Serializable]
+public class PlayerEnergy {
+
+	public float MaxEnergy;
+	public float CurrentEnergy;
+
+	public PlayerEnergy(float maxEnergy) {
+		MaxEnergy = maxEnergy;
+		CurrentEnergy = maxEnergy;
+	}
+
+	/// <summary>
+	/// Adds amount (negative when spent), kept within 0..MaxEnergy.
+	/// </summary>
+	public void AddEnergy(float amount) {
+		SetEnergy(CurrentEnergy + amount);
+	}
+
+	/// <summary>
+	/// New maximum, with the energy full again.
+	/// </summary>
+	public void Reset(float maxEnergy) {
+		MaxEnergy = maxEnergy;
+		SetEnergy(maxEnergy);
+	}
+
+	void SetEnergy(float value) {
+		float before = CurrentEnergy / MaxEnergy;
+		CurrentEnergy = System.Math.Clamp(value, 0f, MaxEnergy);
+		GameplayEventsManager.OnPlayerEnergyChanged(before, CurrentEnergy / MaxEnergy);
+	}
+}

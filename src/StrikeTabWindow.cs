@@ -1,0 +1,10 @@
+/// <summary>
+/// The targets window (missions). Opens and closes over AnimTime.
+/// </summary>
+public class StrikeTabWindow : FreedomTabWindow
+{
+	public void HideWindow()
+	{
+		Hide(0f, AnimTime);
+	}
+}

@@ -1,0 +1,8 @@
+// Stand-in for Unibill's ProductDefinition: runtime product list type of Unibiller.Initialise (only ever passed null).
+namespace Unibill
+{
+	/// <summary>A product added at run time (unused: the items come from Unibiller.StandInItems).</summary>
+	public class ProductDefinition
+	{
+	}
+}

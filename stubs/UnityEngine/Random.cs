@@ -1,0 +1,14 @@
+// Stand-in for UnityEngine.Random: random numbers from one shared generator
+namespace UnityEngine
+{
+	/// <summary>Random numbers (System.Random underneath).</summary>
+	public static class Random
+	{
+		static readonly System.Random rng = new System.Random();
+
+		/// <summary>Integer in [min, max); min when max &lt;= min.</summary>
+		public static int Range(int min, int max) { return max <= min ? min : rng.Next(min, max); }
+		public static float Range(float min, float max) { return min + (float)rng.NextDouble() * (max - min); }
+		public static float value { get { return (float)rng.NextDouble(); } }
+	}
+}

@@ -1,0 +1,16 @@
+// Stand-in for UnityEngine.TextAsset: a text file loaded through Resources
+namespace UnityEngine
+{
+	/// <summary>Text content of a resource file.</summary>
+	public class TextAsset : Object
+	{
+		readonly string content;
+
+		public TextAsset() : this("") { }
+		public TextAsset(string text) { content = text; }
+
+		public string text { get { return content; } }
+		public byte[] bytes { get { return System.Text.Encoding.UTF8.GetBytes(content); } }
+		public override string ToString() { return content; }
+	}
+}

@@ -1,0 +1,13 @@
+// Stand-in for UnityEngine.UI.Image: a sprite with a fill amount
+namespace UnityEngine.UI
+{
+	/// <summary>UI image.</summary>
+	public class Image : Graphic
+	{
+		[SerializeField] Sprite m_Sprite;
+		[SerializeField] float m_FillAmount = 1f;
+
+		public Sprite sprite { get { return m_Sprite; } set { m_Sprite = value; } }
+		public float fillAmount { get { return m_FillAmount; } set { m_FillAmount = Mathf.Clamp01(value); } }
+	}
+}
