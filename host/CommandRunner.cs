@@ -204,7 +204,7 @@ namespace Host
 			if (v is IEnumerable e) { var items = e.Cast<object>().ToList(); return "[" + string.Join(", ", items.Take(10).Select(Format)) + (items.Count > 10 ? ", ... (" + items.Count + ")" : "") + "]"; }
 			if (v is float fl) return fl.ToString("0.###", CultureInfo.InvariantCulture);
 			var t = v.GetType();
-			if (t.IsClass && t.Assembly != typeof(string).Assembly && t.GetMethod("ToString", Type.EmptyTypes).DeclaringType == typeof(object))
+			if (!t.IsPrimitive && !t.IsEnum && t.Assembly != typeof(string).Assembly && t.GetMethod("ToString", Type.EmptyTypes).DeclaringType.Assembly == typeof(string).Assembly)
 				return t.Name + " {" + string.Join(", ", t.GetFields(BindingFlags.Public | BindingFlags.Instance).Select(f => f.Name + ": " + Format(f.GetValue(v))).Concat(
 					t.GetProperties(BindingFlags.Public | BindingFlags.Instance).Where(p => p.GetIndexParameters().Length == 0).Select(p => p.Name + ": " + Format(p.GetValue(v))))) + "}";
 			return System.Convert.ToString(v, CultureInfo.InvariantCulture);

@@ -13,13 +13,14 @@ namespace Host
 	{
 		public static int Main(string[] args)
 		{
-			string script = null;
+			string script = null, playerio = null;
 			for (int i = 0; i < args.Length; i++)
 			{
-				if (args[i] == "--playerio") PlayerIOClient.PlayerIOServer.LoadJson(args[++i]);
+				if (args[i] == "--playerio") playerio = args[++i];
 				else script = args[i];
 			}
 			Start();
+			if (playerio != null) PlayerIOClient.PlayerIOServer.LoadJson(playerio);
 			var runner = new CommandRunner(Console.Out);
 			TextReader input = script != null ? new StreamReader(script) : Console.In;
 			string line;
@@ -29,14 +30,16 @@ namespace Host
 			return 0;
 		}
 
-		/// <summary>Registers the scenes and loads the first one (tests call this too).</summary>
-		public static void Start()
+		/// <summary>A new player and empty servers; registers the scenes and loads the first one (tests call this too).</summary>
+		public static void Start(string scene = Scenes.First)
 		{
 			EngineDriver.Reset();
+			PlayerProgress.Reset();
+			PlayerIOClient.PlayerIOServer.Reset();
 			Scenes.RegisterAll();
 			OnlineObjects.Build();
 			SdkObjects.Build();
-			EngineDriver.LoadScene(Scenes.First);
+			EngineDriver.LoadScene(scene);
 			EngineDriver.Frame();
 		}
 	}

@@ -33,8 +33,8 @@ namespace PlayerIOClient
 		}
 
 		/// <summary>
-		/// Delivers the pending Connect / CreateJoinRoom answers (and those they cause). Call once a
-		/// frame: like the real client, connecting answers after the call returned, which
+		/// Delivers the pending Connect / CreateJoinRoom answers (and those they cause). PlayerIOPump calls
+		/// it once a frame: like the real client, connecting answers after the call returned, which
 		/// PlayerIOService relies on (it starts its connect countdown after calling).
 		/// </summary>
 		public static void Pump()
@@ -45,6 +45,7 @@ namespace PlayerIOClient
 
 		internal static void Later(Action answer)
 		{
+			PlayerIOPump.Ensure();
 			pending.Enqueue(answer);
 		}
 
