@@ -135,6 +135,7 @@ namespace Host
 				return new Vector3(p[0], p[1], p.Length > 2 ? p[2] : 0);
 			}
 			if (s == "null") return null;
+			if (s.StartsWith("{") || s.StartsWith("[")) return Newtonsoft.Json.JsonConvert.DeserializeObject(s, t); // a game object or array, as JSON
 			return System.Convert.ChangeType(s, t, CultureInfo.InvariantCulture);
 		}
 

@@ -99,7 +99,6 @@ public class ARC_01 : FSMState
 			}));
 			GalnorioAudio.PlaySoundWindowClose();
 		}
-		OnAllShown();
 		ShowSeq.InsertCallback(WaitForCompletion, OnAllShown);
 	}
 
@@ -157,7 +156,7 @@ public class ARC_01 : FSMState
 
 		else
 		{
-			ImgComplete.gameObject.SetActive(false);
+			ImgFail.gameObject.SetActive(true);
 			ImgFail.anchoredPosition3D = new Vector3(0f, -15f, 0f);
 			ImgFail.localScale = Vector3.one;
 		}

@@ -3,7 +3,7 @@ using UnityEngine.UI;
 
 /// <summary>
 /// The result screen. After a priority run the first step is the priority window (ARC_01, complete
-/// or fail stamp); step 2 shows the run's score, distance and gears.
+/// or fail stamp, from the run's IsPriorityComplete); step 2 shows the run's score, distance and gears.
 /// </summary>
 public class ArcherResultController : FSMSystem
 {
@@ -11,9 +11,6 @@ public class ArcherResultController : FSMSystem
 	public Text txtTapToContinue;
 	public RectTransform Step2Window;
 	public Text txtResult;
-
-	public bool isPriorityComplete;
-	public string PriorityDetail = string.Empty;
 
 	/// <summary>Step 2 is a plain state: it only ends step 1.</summary>
 	FSMState mStep2 = new FSMState();
@@ -26,13 +23,20 @@ public class ArcherResultController : FSMSystem
 		AddState(mStep2);
 		if (PlayerProgress.Instance.isPriorityRun)
 		{
-			Step1.SetPriorityDetails(this, isPriorityComplete, PriorityDetail);
+			string detail = GameDatabase.Instance.systemMessages[SystemMessageNames.ui_mission_priority_mission.ToString()];
+			Step1.SetPriorityDetails(this, PlayerProgress.Instance.lastGameTrackables.IsPriorityComplete, detail);
 			GoToState(Step1);
 		}
 		else
 		{
 			GoStep2();
 		}
+	}
+
+	/// <summary>Leaving the scene during step 1 unhooks it from the tap event.</summary>
+	void OnDestroy()
+	{
+		Step1.OnExit();
 	}
 
 	public void ShowTapToContinue(bool isShow)

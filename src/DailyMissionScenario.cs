@@ -20,6 +20,9 @@ public class DailyMissionScenario {
 	public string keyword;
 	public List<MissionScenario> missionElement;
 
+	public DailyMissionScenario() {
+	}
+
 	public DailyMissionScenario(int index, string startTime, string endTime, string keyword, List<MissionScenario> missionElement) {
 		this.index = index;
 		this.startTime = startTime;

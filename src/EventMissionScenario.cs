@@ -20,6 +20,9 @@ public class EventMissionScenario : DailyMissionScenario {
 	/// <summary>Label of the event's progress counter.</summary>
 	public string counterText;
 
+	public EventMissionScenario() {
+	}
+
 	public EventMissionScenario(int index, string startTime, string endTime, string keyword, List<MissionScenario> missionElement, string title, string subTitle, string description, string imageURL, string counterText)
 		: base(index, startTime, endTime, keyword, missionElement) {
 		this.title = title;

@@ -17,7 +17,16 @@ public class FSMSystem : MonoBehaviour {
 	public virtual void OnEnable() {
 	}
 
+	/// <summary>
+	/// A machine switched off (or destroyed with its scene) leaves its state, so the state's event
+	/// handlers and listeners do not outlive it.
+	/// </summary>
 	public virtual void OnDisable() {
+		if (!ReferenceEquals(currentState, null)) {
+			currentState.OnExit();
+			previousState = currentState;
+			currentState = null;
+		}
 	}
 
 	public void AddState(FSMState state) {

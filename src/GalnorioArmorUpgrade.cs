@@ -4,7 +4,7 @@ using UnityEngine;
 /// <summary>
 /// The armor upgrade tab: the equipped armor is upgraded by fusing armors from the inventory into
 /// it. Clicked slots go into the first free fuse slot (a second click takes them out); the exp bar
-/// runs to the level the fused experience would give, and back when it is taken away.
+/// runs to the level the fused experience would give, and back when it is taken away or cancelled.
 /// </summary>
 public class GalnorioArmorUpgrade : MonoBehaviour
 {
@@ -59,14 +59,16 @@ public class GalnorioArmorUpgrade : MonoBehaviour
 		UpdatePreview();
 	}
 
-	/// <summary>Empties every fuse slot; the bar returns to the armor's own experience.</summary>
+	/// <summary>Empties every fuse slot; the bar goes straight back to the armor's own experience.</summary>
 	public void OnCancelFuse()
 	{
 		for (int i = 0; i < FuseSlots.Count; i++)
 		{
 			FuseSlots[i].ReleaseItem();
 		}
-		UpdatePreview();
+		TotalFusionExp = 0f;
+		FusedPreview = MainItem.xpLevel;
+		ExpBar.OnCancelFuse();
 	}
 
 	void UpdatePreview()

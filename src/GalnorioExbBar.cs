@@ -30,6 +30,7 @@ public class GalnorioExbBar : MonoBehaviour {
 
     public void OnCancelFuse()
     {
+        StopAllCoroutines();
         FusedExpResult.level = 0;
         FusedExpResult.levelPercent = 0f;
         SetMainPercentage(MainExpArmor);

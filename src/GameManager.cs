@@ -32,6 +32,8 @@ public class GameManager : MonoBehaviour
 
 	void Start()
 	{
+		// A new run records from nothing.
+		PlayerProgress.Instance.lastGameTrackables = new GameTrackables();
 		StartCoroutine(ReadyPhase());
 	}
 

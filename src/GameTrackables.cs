@@ -15,4 +15,6 @@ public class GameTrackables
 	public int TotalEnemiesDestroyed { get; set; }
 	public int BossDestroyed { get; set; }
 	public int ReviveAmount { get; set; }
+	/// <summary>A priority run reached its target (the result shows the complete stamp, else the fail stamp).</summary>
+	public bool IsPriorityComplete { get; set; }
 }

@@ -24,6 +24,9 @@ public class MissionScenario {
 	public GameRewardTypes extraRewardType;
 	public int extraRewardValue;
 
+	public MissionScenario() {
+	}
+
 	public MissionScenario(int id, MissionTypes missionType, bool isSingleRun, double targetValue, GameRewardTypes mainRewardType, int mainRewardValue, GameRewardTypes extraRewardType, int extraRewardValue) {
 		this.id = id;
 		this.missionType = missionType;

@@ -11,7 +11,8 @@ public class OnlineNewsManager : MonoBehaviour
 {
 	public static OnlineNewsManager Instance { get; private set; }
 
-	public PlayerIOService ioService;
+	/// <summary>The persistent PlayerIOService, found when first needed.</summary>
+	public IIOService ioService;
 	public int NewsDays = 30;
 	public List<OnlineNews> News = new List<OnlineNews>();
 	public bool isFetching;
@@ -30,8 +31,6 @@ public class OnlineNewsManager : MonoBehaviour
 		{
 			if (ioService == null)
 				ioService = FindObjectOfType<PlayerIOService>();
-			if (ioService == null)
-				ioService = gameObject.AddComponent<PlayerIOService>();
 			return ioService;
 		}
 	}
@@ -40,6 +39,11 @@ public class OnlineNewsManager : MonoBehaviour
 	{
 		if (isFetching)
 			return;
+		if (Service == null)
+		{
+			Debug.LogWarning("[News] No IO service");
+			return;
+		}
 		isFetching = true;
 		RequestNews();
 	}

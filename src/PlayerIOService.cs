@@ -215,7 +215,7 @@ public class PlayerIOService : MonoBehaviour, IIOService
         }
         else
         {
-            OnDailyMissionDatabaseRetrieveFailed(new PlayerIOError(ErrorCode.BigDBObjectDoesNotExist, "Connection to PlayerIO has yet to be established"));
+            OnDailyMissionDatabaseRetrieveFailed(new PlayerIOError(ErrorCode.BigDBObjectDoesNotExist, "There is no object that matches the date."));
         }
     }
 
@@ -252,6 +252,7 @@ public class PlayerIOService : MonoBehaviour, IIOService
             dbObject.Set(EventMissionScenario.SUB_TITLE, mission.subTitle);
             dbObject.Set(EventMissionScenario.DESCRIPTION, mission.description);
             dbObject.Set(EventMissionScenario.IMAGE_URL, mission.imageURL);
+            dbObject.Set(EventMissionScenario.COUNTER_TEXT, mission.counterText);
 
             for(int i = 0; i < mission.missionElement.Count; i++)
             {

@@ -50,7 +50,7 @@ namespace DG.Tweening
 				if (item.callback != null) {
 					if (item.fired) continue;
 					item.fired = true;
-					item.callback();
+					if (!killing) item.callback();
 				} else if (item.tween.active && !item.tween.completed) {
 					if (item.tween.TargetLost) item.tween.active = false;
 					else item.tween.Goto(t - item.time);

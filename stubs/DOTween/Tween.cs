@@ -20,6 +20,8 @@ namespace DG.Tweening
 		/// <summary>The sequence that owns and drives this tween, if any.</summary>
 		internal Sequence sequence;
 		internal float elapsed;
+		/// <summary>Set while Kill(complete) jumps to the end: DOTween then skips a sequence's inserted callbacks.</summary>
+		internal bool killing;
 
 		internal abstract float Duration { get; }
 
@@ -53,7 +55,7 @@ namespace DG.Tweening
 		internal void DoKill(bool complete)
 		{
 			if (!active) return;
-			if (complete && !completed) Goto(Duration);
+			if (complete && !completed) { killing = true; Goto(Duration); }
 			active = false;
 			DOTween.tweens.Remove(this);
 			OnKilled();

@@ -17,13 +17,26 @@ namespace Facebook.Unity
 		{
 			/// <summary>The signed-in user's id, or null when nobody is signed in.</summary>
 			public static string UserId;
+			/// <summary>The signed-in user's name.</summary>
+			public static string UserName;
 			/// <summary>The user's friends who play the game, as (id, name).</summary>
 			public static readonly List<(string Id, string Name)> Friends = new List<(string Id, string Name)>();
+
+			public static void SignIn(string id, string name)
+			{
+				UserId = id;
+				UserName = name;
+			}
+
+			public static void AddFriend(string id, string name)
+			{
+				Friends.Add((id, name));
+			}
 
 			/// <summary>Signs out and forgets the friends.</summary>
 			public static void Reset()
 			{
-				UserId = null;
+				UserId = UserName = null;
 				Friends.Clear();
 			}
 		}

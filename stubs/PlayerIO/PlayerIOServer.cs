@@ -21,6 +21,9 @@ namespace PlayerIOClient
 		/// <summary>When false, PlayerIO.Connect fails (server unreachable).</summary>
 		public static bool Online = true;
 
+		/// <summary>When false, Connect / CreateJoinRoom answers are held back (a network that never replies).</summary>
+		public static bool Responding = true;
+
 		/// <summary>Answers of Connect and CreateJoinRoom, delivered by the next Pump.</summary>
 		private static readonly Queue<Action> pending = new Queue<Action>();
 
@@ -30,6 +33,7 @@ namespace PlayerIOClient
 			Tables.Clear();
 			pending.Clear();
 			Online = true;
+			Responding = true;
 		}
 
 		/// <summary>
@@ -39,7 +43,7 @@ namespace PlayerIOClient
 		/// </summary>
 		public static void Pump()
 		{
-			while (pending.Count > 0)
+			while (Responding && pending.Count > 0)
 				pending.Dequeue()();
 		}
 

@@ -1,6 +1,6 @@
 // Stand-in for Unibill's PurchasableItem: a store item with its localized price.
 /// <summary>
-/// An item the store sells (registered through Unibiller.StandInItems).
+/// An item the store sells (read from the inventory by Unibiller.Initialise).
 /// </summary>
 public class PurchasableItem
 {

@@ -1,13 +1,16 @@
-// Stand-in for Unibill's Unibiller: billing over the items the run registers; purchases answer unpaid unless a test sets StandInPaid.
+// Stand-in for Unibill's Unibiller: billing over the items of Resources/unibillInventory.json; purchases answer unpaid unless a test sets StandInPaid.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
+using System.Text.Json;
 using Unibill;
+using UnityEngine;
 
 /// <summary>
-/// Billing entry point. Initialise reports SUCCESS; initiatePurchase raises onPurchaseFailed (no
-/// payment is taken) unless StandInPaid; restoreTransactions reports true. Events are raised at once.
+/// Billing entry point. Initialise reads the store's items from the inventory, as Unibill does, and
+/// reports SUCCESS (CRITICAL_ERROR without an inventory); initiatePurchase raises onPurchaseFailed
+/// (no payment is taken) unless StandInPaid; restoreTransactions reports true. Events are raised at once.
 /// </summary>
 public class Unibiller
 {
@@ -22,21 +25,6 @@ public class Unibiller
 	private static readonly Dictionary<string, PurchasableItem> items = new Dictionary<string, PurchasableItem>();
 	private static int receipts;
 
-	/// <summary>
-	/// Registers store items as (id, localized price string), e.g. ("gems_100", "$0.99"); the
-	/// number in the string is the price in local currency (USD).
-	/// </summary>
-	public static void StandInItems(params (string id, string price)[] list)
-	{
-		foreach (var entry in list)
-		{
-			string digits = new string(entry.price.Where(c => char.IsDigit(c) || c == '.').ToArray());
-			decimal price;
-			decimal.TryParse(digits, NumberStyles.Number, CultureInfo.InvariantCulture, out price);
-			items[entry.id] = new PurchasableItem(entry.id, entry.price, price, "USD");
-		}
-	}
-
 	/// <summary>Forgets the items, the handlers and the paid setting.</summary>
 	public static void StandInReset()
 	{
@@ -48,13 +36,27 @@ public class Unibiller
 		onTransactionsRestored = null;
 	}
 
+	/// <summary>
+	/// Loads the inventory {"item id": "localized price", ...}, e.g. {"gems_100": "$0.99"}; the number
+	/// in the price string is the price in local currency (USD).
+	/// </summary>
 	public static void Initialise(List<ProductDefinition> runtimeProducts = null)
 	{
+		TextAsset inventory = Resources.Load("unibillInventory") as TextAsset;
+		if (inventory != null)
+		{
+			foreach (var entry in JsonSerializer.Deserialize<Dictionary<string, string>>(inventory.text))
+			{
+				decimal price;
+				decimal.TryParse(new string(entry.Value.Where(c => char.IsDigit(c) || c == '.').ToArray()), NumberStyles.Number, CultureInfo.InvariantCulture, out price);
+				items[entry.Key] = new PurchasableItem(entry.Key, entry.Value, price, "USD");
+			}
+		}
 		if (onBillerReady != null)
-			onBillerReady(UnibillState.SUCCESS);
+			onBillerReady(inventory != null ? UnibillState.SUCCESS : UnibillState.CRITICAL_ERROR);
 	}
 
-	/// <summary>The registered item, or null.</summary>
+	/// <summary>The inventory item, or null.</summary>
 	public static PurchasableItem GetPurchasableItemById(string id)
 	{
 		PurchasableItem item;

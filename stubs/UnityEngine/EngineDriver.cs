@@ -246,6 +246,7 @@ namespace UnityEngine
 				invokes.RemoveAll(i => i.target == mb);
 				if (mb.enableCalled) { mb.enableCalled = false; Send(mb, "OnDisable"); }
 				if (mb.awakeCalled) Send(mb, "OnDestroy");
+				mb.StopAllCoroutines();  // none started by those messages outlives the component
 			}
 			c.destroyed = true;
 		}

@@ -15,6 +15,8 @@ namespace UnityEngine
 	{
 		internal static readonly Dictionary<string, Object> cache = new Dictionary<string, Object>();
 		static List<string> folders;
+		/// <summary>The working directory folders was gathered under; a change of directory gathers again.</summary>
+		static string foldersRoot;
 		static readonly JsonSerializerOptions json = new JsonSerializerOptions
 		{
 			IncludeFields = true, PropertyNameCaseInsensitive = true, Converters = { new JsonStringEnumConverter() }
@@ -72,7 +74,8 @@ namespace UnityEngine
 		/// <summary>&lt;AppContext.BaseDirectory&gt;/Resources, then every "Resources" folder under the current directory (not bin/obj).</summary>
 		static List<string> Folders()
 		{
-			if (folders != null) return folders;
+			if (folders != null && foldersRoot == Directory.GetCurrentDirectory()) return folders;
+			foldersRoot = Directory.GetCurrentDirectory();
 			folders = new List<string> { Path.Combine(AppContext.BaseDirectory, "Resources") };
 			Stack<string> todo = new Stack<string>();
 			todo.Push(Directory.GetCurrentDirectory());

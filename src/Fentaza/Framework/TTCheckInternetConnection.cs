@@ -11,7 +11,8 @@ namespace Fentaza.Framework
 	{
 		public static bool IsConnectionAvailable ()
 		{
-			return NetworkInterface.GetAllNetworkInterfaces ().Any (n => n.OperationalStatus == OperationalStatus.Up);
+			// Linux reports the loopback interface's state as Unknown, so it is counted by its type.
+			return NetworkInterface.GetAllNetworkInterfaces ().Any (n => n.OperationalStatus == OperationalStatus.Up || n.NetworkInterfaceType == NetworkInterfaceType.Loopback);
 		}
 	}
 }

@@ -11,7 +11,8 @@ namespace Fentaza.Framework
 	/// </summary>
 	public class TTRestService : ITTRestService
 	{
-		private static readonly HttpClient client = new HttpClient () { Timeout = TimeSpan.FromSeconds (30) };
+		// No proxy: the backend this build reaches runs on 127.0.0.1, which an HTTP_PROXY setting would break.
+		private static readonly HttpClient client = new HttpClient (new HttpClientHandler () { UseProxy = false }) { Timeout = TimeSpan.FromSeconds (30) };
 
 		/// <summary>
 		/// When set (e.g. "http://127.0.0.1:5080"), replaces the scheme, host and port of every
