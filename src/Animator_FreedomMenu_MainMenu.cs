@@ -10,25 +10,21 @@ public class Animator_FreedomMenu_MainMenu : MonoBehaviour
 	public Animator mAnimator;
 	public List<GameObject> MenuItems = new List<GameObject>();
 	public List<GameObject> OtherUI = new List<GameObject>();
-	public bool isMenuShowed;
 
 	public void ShowMainMenu()
 	{
-		isMenuShowed = true;
 		SetActive(MenuItems, true);
 		mAnimator.SetTrigger("ShowMainMenu");
 	}
 
 	public void HideMainMenu()
 	{
-		isMenuShowed = false;
 		SetActive(MenuItems, false);
 		mAnimator.SetTrigger("HideMainMenu");
 	}
 
 	public void HideAllUI()
 	{
-		isMenuShowed = false;
 		SetActive(MenuItems, false);
 		SetActive(OtherUI, false);
 		mAnimator.SetTrigger("HideAllUI");

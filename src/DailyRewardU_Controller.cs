@@ -6,10 +6,4 @@ using UnityEngine;
 public class DailyRewardU_Controller : MonoBehaviour
 {
 	public bool iwWaitClaim;
-
-	public void _OnClaimBtn()
-	{
-		iwWaitClaim = false;
-		gameObject.SetActive(false);
-	}
 }

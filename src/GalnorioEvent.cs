@@ -41,17 +41,14 @@ public static class GalnorioEvent
 	public static void RigGacha_Sac() { if (OnRigGacha_SacE != null) OnRigGacha_SacE(); }
 	public static void FusionAnimate(int index, ArmorInventoryItem before, ArmorInventoryItem after) { if (OnFusionAnimateE != null) OnFusionAnimateE(index, before, after); }
 	public static void PromoteAnimete(int index, ArmorInventoryItem before, ArmorInventoryItem after) { if (OnPromoteAnimeteE != null) OnPromoteAnimeteE(index, before, after); }
-	public static void AfterGachaAnimation(ArmorInventoryItem item) { if (OnAfterGachaAnimationE != null) OnAfterGachaAnimationE(item); }
-	/// <summary>The reveal reached the status: the same as the gacha animation ending.</summary>
-	public static void ShowStatusAfterGacha(ArmorInventoryItem item) { AfterGachaAnimation(item); }
+	/// <summary>The reveal reached the status: the gacha animation ended (raises OnAfterGachaAnimationE).</summary>
+	public static void ShowStatusAfterGacha(ArmorInventoryItem item) { if (OnAfterGachaAnimationE != null) OnAfterGachaAnimationE(item); }
 	public static void AfterUpgradeAnimation(ArmorInventoryItem before, ArmorInventoryItem after) { if (OnAfterUpgradeAnimationE != null) OnAfterUpgradeAnimationE(before, after); }
 	public static void ChangeArmorAfterUpgrade(int index) { if (OnChangeArmorAfterUpgradeE != null) OnChangeArmorAfterUpgradeE(index); }
 	public static void StatPlayerPressed() { if (OnStatPlayerPressedE != null) OnStatPlayerPressedE(); }
 	public static void StatBatteryPressed() { if (OnStatBatteryPressedE != null) OnStatBatteryPressedE(); }
 	public static void StatMineralPressed() { if (OnStatMineralPressedE != null) OnStatMineralPressedE(); }
 	public static void RedirectToEvent() { if (OnRedirectToEventE != null) OnRedirectToEventE(); }
-	public static void DisableHardBackPressedFreedomMenu() { if (OnDisableHardBackPressedFreedomMenuE != null) OnDisableHardBackPressedFreedomMenuE(); }
-	public static void EnableHardBackPressedFreedomMenu() { if (OnEnableHardBackPressedFreedomMenuE != null) OnEnableHardBackPressedFreedomMenuE(); }
 	/// <summary>A button a tutorial waits for was pressed.</summary>
 	public static void TutorialButtonPressed(GameParameters.ButtonsForTutorial button) { if (OnTutorialButtonPressedE != null) OnTutorialButtonPressedE(button); }
 	/// <summary>The tech boost window closes (TechBoostController drops an unlaunched choice).</summary>

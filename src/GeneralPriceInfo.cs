@@ -4,7 +4,6 @@
 /// </summary>
 public class GeneralPriceInfo
 {
-	public GeneralPriceType priceType { get; set; }
 	public Currency currency { get; set; }
 	public int price { get; set; }
 

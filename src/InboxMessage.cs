@@ -1,10 +1,6 @@
 /// <summary>
-/// A message in the player's inbox: its kind, text and whether it was read.
+/// A message in the player's inbox.
 /// </summary>
 [System.Serializable]
 public class InboxMessage {
-
-	public InboxMessageType type;
-	public string message;
-	public ReadStatus status;
 }

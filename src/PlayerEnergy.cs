@@ -14,13 +14,6 @@ public class PlayerEnergy {
 	}
 
 	/// <summary>
-	/// Adds amount (negative when spent), kept within 0..MaxEnergy.
-	/// </summary>
-	public void AddEnergy(float amount) {
-		SetEnergy(CurrentEnergy + amount);
-	}
-
-	/// <summary>
 	/// New maximum, with the energy full again.
 	/// </summary>
 	public void Reset(float maxEnergy) {

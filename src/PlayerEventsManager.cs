@@ -16,6 +16,6 @@ public static class PlayerEventsManager
 	public static void OnGachaPurchased(GashaponType type) { if (onGachaPurchasedE != null) onGachaPurchasedE(type); }
 	/// <summary>Any toast on screen closes at once (the run is being left).</summary>
 	public static void ForceStopToast() { if (onForceStopToastE != null) onForceStopToastE(); }
-	/// <summary>A menu button was used (tutorials and tracking listen).</summary>
+	/// <summary>A menu button was used.</summary>
 	public static void OnUIButtonClicked(UIButtonState button) { if (onUIButtonClickedE != null) onUIButtonClickedE(button); }
 }

@@ -7,13 +7,8 @@ using UnityEngine.UI;
 /// </summary>
 public class StarRankController : MonoBehaviour
 {
-	public int Rank;
-	public int MaxRank;
-
 	public void SetStar(int rank, int maxRank)
 	{
-		Rank = rank;
-		MaxRank = maxRank;
 		for (int i = 0; i < transform.childCount; i++)
 		{
 			Transform star = transform.GetChild(i);

@@ -8,7 +8,6 @@ public class UI_Notification_Controller : MonoBehaviour
 {
 	public Image NewsBadge;
 	public Image EventBadge;
-	public int NotifCount;
 
 	public void CheckAllNotif()
 	{
@@ -16,6 +15,5 @@ public class UI_Notification_Controller : MonoBehaviour
 		bool events = ZXMissionManager.Instance && ZXMissionManager.Instance.eventMissions.Count > 0;
 		NewsBadge.gameObject.SetActive(news);
 		EventBadge.gameObject.SetActive(events);
-		NotifCount = (news ? 1 : 0) + (events ? 1 : 0);
 	}
 }

@@ -19,11 +19,10 @@ namespace SoftFentaza
 	public class FentazaSDKContext
 	{
 		public readonly IInjectionBinder injectionBinder = new InjectionBinder ();
-		public readonly ICommandBinder commandBinder;
 
 		public FentazaSDKContext (IAdsService vmaxAds, IAdsService unityAds, IAnalyticsService amazonAnalytics, IAnalyticsService unityAnalytics, ITTNativeNotification nativeNotification)
 		{
-			commandBinder = new SignalCommandBinder (injectionBinder);
+			ICommandBinder commandBinder = new SignalCommandBinder (injectionBinder);
 
 			MethodInfo bind = typeof (IInjectionBinder).GetMethod ("Bind");
 			foreach (Type signal in typeof (FentazaSDK).Assembly.GetTypes ().Where (t => t.Namespace == "Fentaza.Framework" && typeof (BaseSignal).IsAssignableFrom (t)))

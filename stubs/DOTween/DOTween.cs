@@ -33,17 +33,11 @@ namespace DG.Tweening
 			return Register(new Sequence());
 		}
 
-		/// <summary>Kills the running tweens whose id equals id, completing them first if complete; returns how many.</summary>
-		public static int Kill(object id, bool complete = false)
+		/// <summary>Kills the running tweens whose id equals id.</summary>
+		public static void Kill(object id)
 		{
-			int count = 0;
-			foreach (Tween t in tweens.ToArray()) {
-				if (t.active && Equals(t.id, id)) {
-					t.DoKill(complete);
-					count++;
-				}
-			}
-			return count;
+			foreach (Tween t in tweens.ToArray())
+				if (t.active && Equals(t.id, id)) t.DoKill(false);
 		}
 
 		/// <summary>Adds a new tween to the running ones (autoplay).</summary>

@@ -29,10 +29,7 @@ namespace DG.Tweening
 
 		internal void Add(float time, Tween tween, TweenCallback callback)
 		{
-			if (tween != null) {
-				DOTween.tweens.Remove(tween);
-				tween.sequence = this;
-			}
+			if (tween != null) DOTween.tweens.Remove(tween);
 			Item item = new Item { time = time, tween = tween, callback = callback };
 			// Kept sorted by time (stable), so later inserts apply after earlier ones.
 			int i = items.Count;

@@ -3,17 +3,17 @@ using UnityEngine;
 
 namespace DG.Tweening
 {
-	/// <summary>Transform shortcuts. snapping is accepted and ignored.</summary>
+	/// <summary>Transform shortcuts.</summary>
 	public static class ShortcutExtensions
 	{
 		/// <summary>Moves position to endValue.</summary>
-		public static Tweener DOMove(this Transform target, Vector3 endValue, float duration, bool snapping = false)
+		public static Tweener DOMove(this Transform target, Vector3 endValue, float duration)
 		{
 			return Make(target, () => target.position, v => target.position = v, endValue, duration);
 		}
 
 		/// <summary>Moves localPosition to endValue.</summary>
-		public static Tweener DOLocalMove(this Transform target, Vector3 endValue, float duration, bool snapping = false)
+		public static Tweener DOLocalMove(this Transform target, Vector3 endValue, float duration)
 		{
 			return Make(target, () => target.localPosition, v => target.localPosition = v, endValue, duration);
 		}

@@ -4,7 +4,7 @@ using UnityEngine.UI;
 
 namespace DG.Tweening
 {
-	/// <summary>uGUI shortcuts. snapping is accepted and ignored.</summary>
+	/// <summary>uGUI shortcuts. DOAnchorPos's snapping is accepted and ignored.</summary>
 	public static class ShortcutExtensions46
 	{
 		/// <summary>Fades the colour's alpha to endValue.</summary>
@@ -28,13 +28,13 @@ namespace DG.Tweening
 		}
 
 		/// <summary>Moves anchoredPosition3D to endValue.</summary>
-		public static Tweener DOAnchorPos3D(this RectTransform target, Vector3 endValue, float duration, bool snapping = false)
+		public static Tweener DOAnchorPos3D(this RectTransform target, Vector3 endValue, float duration)
 		{
 			return ShortcutExtensions.Make(target, () => target.anchoredPosition3D, v => target.anchoredPosition3D = v, endValue, duration);
 		}
 
 		/// <summary>Resizes sizeDelta to endValue.</summary>
-		public static Tweener DOSizeDelta(this RectTransform target, Vector2 endValue, float duration, bool snapping = false)
+		public static Tweener DOSizeDelta(this RectTransform target, Vector2 endValue, float duration)
 		{
 			return DOTween.Register(new TweenerCore<Vector2>(target, () => target.sizeDelta, v => target.sizeDelta = v,
 				s => endValue, Vector2.Lerp, duration));

@@ -17,8 +17,6 @@ namespace DG.Tweening
 		internal bool active = true;
 		internal bool started;
 		internal bool completed;
-		/// <summary>The sequence that owns and drives this tween, if any.</summary>
-		internal Sequence sequence;
 		internal float elapsed;
 		/// <summary>Set while Kill(complete) jumps to the end: DOTween then skips a sequence's inserted callbacks.</summary>
 		internal bool killing;

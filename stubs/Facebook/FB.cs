@@ -6,9 +6,9 @@ using System.Text.Json;
 namespace Facebook.Unity
 {
 	/// <summary>
-	/// FB.API answers "/me/friends" (query string ignored) with Graph-style JSON
+	/// FB.API answers the SDK's one query, "/me/friends", with Graph-style JSON
 	/// {"data":[{"id","name"}...],"summary":{"total_count":n}} from StandIn.Friends; without a signed-in
-	/// user, or for other paths, the result carries an error. Callbacks run at once.
+	/// user the result carries an error. Callbacks run at once.
 	/// </summary>
 	public static class FB
 	{
@@ -41,21 +41,15 @@ namespace Facebook.Unity
 			}
 		}
 
-		public static void API(string query, HttpMethod method, FacebookDelegate<IGraphResult> callback = null, IDictionary<string, string> formData = null)
+		public static void API(string query, HttpMethod method, FacebookDelegate<IGraphResult> callback)
 		{
-			string path = query.Split('?')[0].Trim('/');
-			GraphResult result;
 			if (StandIn.UserId == null)
-				result = Error("An active access token must be used to query information about the current user.");
-			else if (path == "me/friends" && method == HttpMethod.GET)
 			{
-				var data = StandIn.Friends.Select(f => new Dictionary<string, string> { { "id", f.Id }, { "name", f.Name } }).ToList();
-				result = new GraphResult(JsonSerializer.Serialize(new Dictionary<string, object> { { "data", data }, { "summary", new Dictionary<string, int> { { "total_count", data.Count } } } }), null);
+				callback(Error("An active access token must be used to query information about the current user."));
+				return;
 			}
-			else
-				result = Error("Unsupported " + method + " request: " + query);
-			if (callback != null)
-				callback(result);
+			var data = StandIn.Friends.Select(f => new Dictionary<string, string> { { "id", f.Id }, { "name", f.Name } }).ToList();
+			callback(new GraphResult(JsonSerializer.Serialize(new Dictionary<string, object> { { "data", data }, { "summary", new Dictionary<string, int> { { "total_count", data.Count } } } }), null));
 		}
 
 		private static GraphResult Error(string message)

@@ -4,8 +4,6 @@ namespace Facebook.Unity
 	/// <summary>Graph API request verb.</summary>
 	public enum HttpMethod
 	{
-		GET,
-		POST,
-		DELETE
+		GET
 	}
 }

@@ -13,7 +13,7 @@ using System.Threading;
 /// Serves, under /api/player/leaderboards/{id}: GET (the leaderboard), GET /scores/global and
 /// POST /scores/facebook with {"friendsList": [player ids]} (scores, best first, at most "limit"),
 /// POST /scores with {"player", "value"} (keeps each player's best score). Unknown leaderboards
-/// answer 404, unreadable bodies 400. Leaderboards and player names come from the run (AddLeaderboard,
+/// answer 404. Leaderboards and player names come from the run (AddLeaderboard,
 /// AddPlayer); AddScore stores a score as a submit would.
 /// </summary>
 public static class LeaderboardServer
@@ -40,23 +40,23 @@ public static class LeaderboardServer
 	static int nextScore;
 
 	/// <summary>The server's address ("http://127.0.0.1:port"), once started.</summary>
-	public static string Address { get; private set; }
+	static string address;
 
 	/// <summary>Starts the server on a free port (once per process) and returns its address.</summary>
 	public static string Start()
 	{
 		if (listener != null)
-			return Address;
+			return address;
 		TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
 		probe.Start();
 		int port = ((IPEndPoint)probe.LocalEndpoint).Port;
 		probe.Stop();
-		Address = "http://127.0.0.1:" + port;
+		address = "http://127.0.0.1:" + port;
 		listener = new HttpListener();
-		listener.Prefixes.Add(Address + "/");
+		listener.Prefixes.Add(address + "/");
 		listener.Start();
 		new Thread(Serve) { IsBackground = true, Name = "LeaderboardServer" }.Start();
-		return Address;
+		return address;
 	}
 
 	/// <summary>Forgets every leaderboard, score and player.</summary>
@@ -99,24 +99,14 @@ public static class LeaderboardServer
 
 	static void Serve()
 	{
-		while (listener.IsListening)
+		while (true)
 		{
-			HttpListenerContext context;
-			try { context = listener.GetContext(); }
-			catch (Exception) { return; }
+			HttpListenerContext context = listener.GetContext();
 			string body = new StreamReader(context.Request.InputStream, Encoding.UTF8).ReadToEnd();
 			int status;
 			object answer;
-			try
-			{
-				lock (gate)
-					answer = Answer(context.Request.HttpMethod, context.Request.Url, body, out status);
-			}
-			catch (Exception e)
-			{
-				status = 500;
-				answer = Message(e.Message);
-			}
+			lock (gate)
+				answer = Answer(context.Request.HttpMethod, context.Request.Url, body, out status);
 			Console.Out.WriteLine("[Leaderboard server] " + context.Request.HttpMethod + " " + context.Request.Url.PathAndQuery + " -> " + status);
 			byte[] bytes = Encoding.UTF8.GetBytes(JsonSerializer.Serialize(answer));
 			context.Response.StatusCode = status;
@@ -130,45 +120,32 @@ public static class LeaderboardServer
 	{
 		string[] parts = url.AbsolutePath.Trim('/').Split('/').Select(Uri.UnescapeDataString).ToArray();
 		status = 404;
-		if (parts.Length < 4 || string.Join("/", parts.Take(3)) != "api/player/leaderboards")
-			return Message("Not found");
 		if (!boards.TryGetValue(parts[3], out Board board))
 			return Message("Leaderboard " + parts[3] + " not found");
-		string rest = string.Join("/", parts.Skip(4)) + " " + method;
-		try
+		status = 200;
+		switch (string.Join("/", parts.Skip(4)) + " " + method)
 		{
-			status = 200;
-			switch (rest)
-			{
-				case " GET":
-					return new { _id = parts[3], name = board.Name, status = "active", enableMatchmaking = board.EnableMatchmaking, sort = board.Sort };
-				case "scores/global GET":
-					return Rows(board, board.Scores, url);
-				case "scores/facebook POST":
-					HashSet<string> friends = JsonDocument.Parse(body).RootElement.GetProperty("friendsList").EnumerateArray().Select(e => e.GetString()).ToHashSet();
-					return Rows(board, board.Scores.Where(s => friends.Contains(s.Player)), url);
-				case "scores POST":
-					JsonElement post = JsonDocument.Parse(body).RootElement;
-					string player = post.GetProperty("player").GetString();
-					AddScore(parts[3], player, post.GetProperty("value").GetInt32());
-					return Row(board.Scores.First(s => s.Player == player));
-			}
+			case "scores/global GET":
+				return Rows(board, board.Scores, url);
+			case "scores/facebook POST":
+				HashSet<string> friends = JsonDocument.Parse(body).RootElement.GetProperty("friendsList").EnumerateArray().Select(e => e.GetString()).ToHashSet();
+				return Rows(board, board.Scores.Where(s => friends.Contains(s.Player)), url);
+			case "scores POST":
+				JsonElement post = JsonDocument.Parse(body).RootElement;
+				string player = post.GetProperty("player").GetString();
+				AddScore(parts[3], player, post.GetProperty("value").GetInt32());
+				return Row(board.Scores.First(s => s.Player == player));
+			default:
+				return new { _id = parts[3], name = board.Name, status = "active", enableMatchmaking = board.EnableMatchmaking, sort = board.Sort };
 		}
-		catch (Exception e) when (e is JsonException || e is KeyNotFoundException || e is InvalidOperationException)
-		{
-			status = 400;
-			return Message("Bad request: " + e.Message);
-		}
-		status = 404;
-		return Message("Not found");
 	}
 
 	/// <summary>The scores best first, cut to the query's limit.</summary>
 	static List<object> Rows(Board board, IEnumerable<Score> scores, Uri url)
 	{
-		string limit = url.Query.TrimStart('?').Split('&').Where(q => q.StartsWith("limit=")).Select(q => q.Substring(6)).FirstOrDefault();
+		int limit = int.Parse(url.Query.TrimStart('?').Split('&').First(q => q.StartsWith("limit=")).Substring(6));
 		IEnumerable<Score> sorted = board.Sort < 0 ? scores.OrderByDescending(s => s.Value) : scores.OrderBy(s => s.Value);
-		return sorted.Take(limit != null ? int.Parse(limit) : int.MaxValue).Select(Row).ToList();
+		return sorted.Take(limit).Select(Row).ToList();
 	}
 
 	static object Row(Score score)

@@ -24,7 +24,7 @@ namespace Fentaza.Platform
 				if (Unlocked.Add (profile.ObjectID + "/" + achievementId))
 					actions.UnlockedAchievements.Add (achievementId);
 				Debug.Log ("[Achievements] " + achievementId + (actions.UnlockedAchievements.Count > 0 ? " unlocked" : " already unlocked"));
-				done (new TTAchievementTransactionModel (achievementId, actions));
+				done (new TTAchievementTransactionModel (actions));
 			});
 		}
 	}

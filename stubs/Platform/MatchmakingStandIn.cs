@@ -16,7 +16,6 @@ namespace Fentaza.Platform
 	{
 		[Inject] public RequestMatchNotificationSignal requestMatches { get; set; }
 		[Inject] public RequestMatchNotifSuccessSignal matchesSuccess { get; set; }
-		[Inject] public RequestMatchNotifFailSignal matchesFail { get; set; }
 		[Inject] public CreateMatchSignal createMatch { get; set; }
 		[Inject] public CancelMatchSignal cancelMatch { get; set; }
 		[Inject] public ArchiveMatchSignal archiveMatch { get; set; }
@@ -33,21 +32,9 @@ namespace Fentaza.Platform
 		[PostConstruct]
 		public void Listen ()
 		{
-			requestMatches.AddListener (request => {
-				if (!config.isLoggedin) {
-					Debug.Log ("[Matchmaking] matches refused: not logged in");
-					matchesFail.Dispatch ();
-					return;
-				}
-				matchesSuccess.Dispatch (Matches.Where (m => m.Value == request.LeaderboardId && (m.Key.Attacker.ObjectID == profile.ObjectID || m.Key.Defender.ObjectID == profile.ObjectID))
-					.Select (m => m.Key).ToList ());
-			});
+			requestMatches.AddListener (request => matchesSuccess.Dispatch (Matches.Where (m => m.Value == request.LeaderboardId
+				&& (m.Key.Attacker.ObjectID == profile.ObjectID || m.Key.Defender.ObjectID == profile.ObjectID)).Select (m => m.Key).ToList ()));
 			createMatch.AddListener ((leaderboardId, defender, done) => {
-				if (!config.isLoggedin || defender == null) {
-					Debug.Log ("[Matchmaking] no match created: " + (defender == null ? "no defender" : "not logged in"));
-					done (null);
-					return;
-				}
 				TTMatchModel match = new TTMatchModel () { ObjectID = "match" + (++created), Attacker = profile.ToPlayerModel (), Defender = defender };
 				Matches [match] = leaderboardId;
 				Play (match);

@@ -37,7 +37,8 @@ namespace Fentaza.Platform
 
 		public void CancelScheduledNotification (int id)
 		{
-			Debug.Log ("[Notifications] #" + id + (Notifications.Remove (id) ? " cancelled" : " was not scheduled"));
+			Notifications.Remove (id);
+			Debug.Log ("[Notifications] #" + id + " cancelled");
 		}
 
 		public void CancelAllScheduledNotification ()

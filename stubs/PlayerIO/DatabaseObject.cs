@@ -19,7 +19,6 @@ namespace PlayerIOClient
 
 		public DatabaseObject Set(string property, string value) { return SetValue(property, value); }
 		public DatabaseObject Set(string property, int value) { return SetValue(property, value); }
-		public DatabaseObject Set(string property, long value) { return SetValue(property, value); }
 		public DatabaseObject Set(string property, float value) { return SetValue(property, value); }
 		public DatabaseObject Set(string property, double value) { return SetValue(property, value); }
 		public DatabaseObject Set(string property, bool value) { return SetValue(property, value); }

@@ -8,8 +8,6 @@ namespace PlayerIOClient
 	{
 		GeneralError,
 		NotYetConnected,
-		BigDBObjectDoesNotExist,
-		UnknownIndex,
-		UnknownRoomType
+		BigDBObjectDoesNotExist
 	}
 }

@@ -23,10 +23,5 @@ namespace PlayerIOClient
 		{
 			return (string)values[(int)index];
 		}
-
-		public override string ToString()
-		{
-			return Type + "(" + string.Join(", ", values) + ")";
-		}
 	}
 }

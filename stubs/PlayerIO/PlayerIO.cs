@@ -12,10 +12,10 @@ namespace PlayerIOClient
 			bool online = PlayerIOServer.Online;
 			PlayerIOServer.Later(() =>
 			{
-				if (!online && errorCallback != null)
-					errorCallback(new PlayerIOError(ErrorCode.GeneralError, "Player.IO server unreachable"));
-				else if (online && successCallback != null)
+				if (online)
 					successCallback(new Client());
+				else
+					errorCallback(new PlayerIOError(ErrorCode.GeneralError, "Player.IO server unreachable"));
 			});
 		}
 	}

@@ -14,10 +14,5 @@ namespace PlayerIOClient
 		{
 			ErrorCode = errorCode;
 		}
-
-		public override string ToString()
-		{
-			return "PlayerIOError[" + ErrorCode + "]: " + Message;
-		}
 	}
 }

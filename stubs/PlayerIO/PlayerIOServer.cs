@@ -78,12 +78,10 @@ namespace PlayerIOClient
 			return rows;
 		}
 
-		/// <summary>A room's answer to a message: TimeGetter answers "Time" with the UTC time as "yyyy-MM-dd HH:mm:ss".</summary>
-		internal static Message HandleMessage(string roomType, Message message)
+		/// <summary>The TimeGetter room's answer to "Time" (the one message the game sends): the UTC time as "yyyy-MM-dd HH:mm:ss".</summary>
+		internal static Message HandleMessage()
 		{
-			if (roomType == "TimeGetter" && message.Type == "Time")
-				return new Message("Time", DateTime.UtcNow.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture));
-			return null;
+			return new Message("Time", DateTime.UtcNow.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture));
 		}
 
 		private static DatabaseObject ToObject(JsonElement element, string key)
@@ -94,7 +92,6 @@ namespace PlayerIOClient
 			{
 				JsonElement v = p.Value;
 				int i;
-				long l;
 				switch (v.ValueKind)
 				{
 					case JsonValueKind.String: obj.Set(p.Name, v.GetString()); break;
@@ -103,7 +100,6 @@ namespace PlayerIOClient
 					case JsonValueKind.Object: obj.Set(p.Name, ToObject(v, null)); break;
 					case JsonValueKind.Number:
 						if (v.TryGetInt32(out i)) obj.Set(p.Name, i);
-						else if (v.TryGetInt64(out l)) obj.Set(p.Name, l);
 						else obj.Set(p.Name, v.GetDouble());
 						break;
 				}

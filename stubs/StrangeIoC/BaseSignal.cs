@@ -13,7 +13,6 @@ namespace strange.extensions.signal.impl
 	{
 		public event Action<IBaseSignal, object[]> BaseListener;
 
-		void IBaseSignal.Dispatch(object[] args) { DispatchValues(args); }
 		void IBaseSignal.AddListener(Action<IBaseSignal, object[]> callback) { BaseListener = AddUnique(BaseListener, callback); }
 		void IBaseSignal.RemoveListener(Action<IBaseSignal, object[]> callback) { BaseListener -= callback; }
 		public virtual List<Type> GetTypes() { return new List<Type>(); }

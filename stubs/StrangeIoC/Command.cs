@@ -1,6 +1,5 @@
 // Stand-in for StrangeIoC's Command: base of the SDK's commands, with Retain/Release/Fail driving a sequence.
 using System;
-using strange.extensions.command.api;
 using strange.extensions.injector.api;
 
 namespace strange.extensions.command.impl
@@ -9,29 +8,27 @@ namespace strange.extensions.command.impl
 	/// Base command. Retain keeps a sequence waiting until Release; Fail stops the sequence (a later
 	/// Release then continues nothing).
 	/// </summary>
-	public class Command : ICommand
+	public class Command
 	{
 		[Inject]
 		public IInjectionBinder injectionBinder { get; set; }
 
 		/// <summary>True between Retain and Release.</summary>
 		public bool retain;
-		/// <summary>True once Fail was called.</summary>
-		public bool cancelled;
 		/// <summary>Starts the rest of the sequence; set by the binder, used once.</summary>
 		internal Action next;
 
 		public virtual void Execute() { }
 		public virtual void Retain() { retain = true; }
 		public virtual void Release() { retain = false; Continue(); }
-		public virtual void Fail() { cancelled = true; next = null; }
+		public virtual void Fail() { next = null; }
 
 		/// <summary>Runs the next command of the sequence, once, unless failed.</summary>
 		internal void Continue()
 		{
 			Action run = next;
 			next = null;
-			if (run != null && !cancelled)
+			if (run != null)
 				run();
 		}
 	}

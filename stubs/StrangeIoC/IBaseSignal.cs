@@ -9,7 +9,6 @@ namespace strange.extensions.signal.api
 	/// </summary>
 	public interface IBaseSignal
 	{
-		void Dispatch(object[] args);
 		void AddListener(Action<IBaseSignal, object[]> callback);
 		void RemoveListener(Action<IBaseSignal, object[]> callback);
 		/// <summary>The declared payload types, in Dispatch order.</summary>

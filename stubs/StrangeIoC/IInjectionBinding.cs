@@ -7,12 +7,8 @@ namespace strange.extensions.injector.api
 	public interface IInjectionBinding
 	{
 		IInjectionBinding To<T>();
-		/// <summary>Same as ToValue.</summary>
-		IInjectionBinding To(object value);
 		IInjectionBinding ToValue(object value);
 		IInjectionBinding ToSingleton();
 		IInjectionBinding ToName(object name);
-		/// <summary>No-op: there is one context.</summary>
-		IInjectionBinding CrossContext();
 	}
 }

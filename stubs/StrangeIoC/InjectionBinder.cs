@@ -30,21 +30,16 @@ namespace strange.extensions.injector.impl
 			return binding;
 		}
 
-		public IInjectionBinding GetBinding<T>() { return Find(typeof(T), null); }
-		public void Unbind<T>() { bindings.RemoveAll(b => b.key == typeof(T) && b.name == null); }
 		public T GetInstance<T>() { return (T)GetInstance(typeof(T), null); }
 		public T GetInstance<T>(object name) { return (T)GetInstance(typeof(T), name); }
 		public object Inject(object target) { return Inject(target, null, null); }
 
 		/// <summary>
 		/// The bound value (injected on first hand-out), the singleton, or a new injected instance.
-		/// Throws when nothing is bound, as StrangeIoC does.
 		/// </summary>
-		public object GetInstance(Type type, object name = null)
+		public object GetInstance(Type type, object name)
 		{
 			InjectionBinding binding = Find(type, name);
-			if (binding == null)
-				throw new InvalidOperationException("InjectionBinder has no binding for " + type.Name + (name != null ? " named " + name : ""));
 			if (binding.value == null)
 			{
 				object instance = Activator.CreateInstance(binding.type, true);
@@ -81,8 +76,6 @@ namespace strange.extensions.injector.impl
 						continue;
 					PropertyInfo property = member as PropertyInfo;
 					FieldInfo field = member as FieldInfo;
-					if (property == null && field == null)
-						continue;
 					Type memberType = property != null ? property.PropertyType : field.FieldType;
 					object value = null;
 					bool found = false;

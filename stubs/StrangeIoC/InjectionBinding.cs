@@ -26,11 +26,8 @@ namespace strange.extensions.injector.impl
 		}
 
 		public IInjectionBinding To<T>() { type = typeof(T); return this; }
-		public IInjectionBinding To(object value) { return ToValue(value); }
 		public IInjectionBinding ToValue(object value) { this.value = value; injected = false; return this; }
 		public IInjectionBinding ToSingleton() { isSingleton = true; return this; }
 		public IInjectionBinding ToName(object name) { this.name = name; return this; }
-		/// <summary>No-op: there is one context.</summary>
-		public IInjectionBinding CrossContext() { return this; }
 	}
 }

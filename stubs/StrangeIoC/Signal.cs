@@ -14,7 +14,6 @@ namespace strange.extensions.signal.impl
 		public void AddListener(Action callback) { listener = AddUnique(listener, callback); }
 		public void AddOnce(Action callback) { once = AddUnique(once, callback); }
 		public void RemoveListener(Action callback) { listener -= callback; once -= callback; }
-		public void RemoveAllListeners() { listener = null; once = null; }
 
 		/// <summary>Calls the listeners, then the once-listeners (cleared first), then the untyped listeners.</summary>
 		public void Dispatch()

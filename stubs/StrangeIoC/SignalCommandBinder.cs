@@ -9,7 +9,7 @@ using strange.extensions.signal.api;
 namespace strange.extensions.command.impl
 {
 	/// <summary>
-	/// Binds signals (as singletons in the injection binder) to commands. On Dispatch each command
+	/// Binds signals (singletons in the injection binder) to commands. On Dispatch each command
 	/// is created, gets the dispatched values by type and the rest from the injection binder, and
 	/// executes; in a sequence the next one waits for the previous to finish.
 	/// </summary>
@@ -23,27 +23,19 @@ namespace strange.extensions.command.impl
 			this.injectionBinder = (InjectionBinder)injectionBinder;
 		}
 
-		/// <summary>Returns the signal's binding (made on first call); the signal is bound as a singleton if it is not bound yet.</summary>
+		/// <summary>Returns a new binding of the signal (each signal is bound once; the context has bound it as a singleton).</summary>
 		public ICommandBinding Bind<T>()
 		{
-			if (injectionBinder.GetBinding<T>() == null)
-				injectionBinder.Bind<T>().ToSingleton();
 			IBaseSignal signal = (IBaseSignal)injectionBinder.GetInstance<T>();
-			CommandBinding binding;
-			if (!bindings.TryGetValue(signal, out binding))
-			{
-				binding = new CommandBinding();
-				bindings[signal] = binding;
-				signal.AddListener(OnDispatch);
-			}
+			CommandBinding binding = new CommandBinding();
+			bindings[signal] = binding;
+			signal.AddListener(OnDispatch);
 			return binding;
 		}
 
 		private void OnDispatch(IBaseSignal signal, object[] values)
 		{
-			CommandBinding binding;
-			if (!bindings.TryGetValue(signal, out binding))
-				return;
+			CommandBinding binding = bindings[signal];
 			if (binding.isOneOff)
 			{
 				bindings.Remove(signal);

@@ -15,7 +15,6 @@ namespace strange.extensions.signal.impl
 		public void AddListener(Action<T> callback) { listener = AddUnique(listener, callback); }
 		public void AddOnce(Action<T> callback) { once = AddUnique(once, callback); }
 		public void RemoveListener(Action<T> callback) { listener -= callback; once -= callback; }
-		public void RemoveAllListeners() { listener = null; once = null; }
 
 		/// <summary>Calls the listeners, then the once-listeners (cleared first), then the untyped listeners.</summary>
 		public void Dispatch(T type1)

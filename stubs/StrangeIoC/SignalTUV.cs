@@ -1,31 +1,23 @@
-// Stand-in for StrangeIoC's Signal<T, U, V>: listeners called with the dispatched values, once-listeners dropped after one call.
+// Stand-in for StrangeIoC's Signal<T, U, V>: listeners called with the dispatched values.
 using System;
 using System.Collections.Generic;
 
 namespace strange.extensions.signal.impl
 {
 	/// <summary>
-	/// A signal with three values. AddListener keeps a listener, AddOnce drops it after the next Dispatch.
+	/// A signal with three values; AddListener keeps a listener.
 	/// </summary>
 	public class Signal<T, U, V> : BaseSignal
 	{
 		private Action<T, U, V> listener;
-		private Action<T, U, V> once;
 
 		public void AddListener(Action<T, U, V> callback) { listener = AddUnique(listener, callback); }
-		public void AddOnce(Action<T, U, V> callback) { once = AddUnique(once, callback); }
-		public void RemoveListener(Action<T, U, V> callback) { listener -= callback; once -= callback; }
-		public void RemoveAllListeners() { listener = null; once = null; }
 
-		/// <summary>Calls the listeners, then the once-listeners (cleared first), then the untyped listeners.</summary>
+		/// <summary>Calls the listeners, then the untyped listeners.</summary>
 		public void Dispatch(T type1, U type2, V type3)
 		{
-			Action<T, U, V> onceNow = once;
-			once = null;
 			if (listener != null)
 				listener(type1, type2, type3);
-			if (onceNow != null)
-				onceNow(type1, type2, type3);
 			DispatchValues(new object[] { type1, type2, type3 });
 		}
 

@@ -9,7 +9,7 @@ using UnityEngine;
 
 /// <summary>
 /// Billing entry point. Initialise reads the store's items from the inventory, as Unibill does, and
-/// reports SUCCESS (CRITICAL_ERROR without an inventory); initiatePurchase raises onPurchaseFailed
+/// reports SUCCESS; initiatePurchase raises onPurchaseFailed
 /// (no payment is taken) unless StandInPaid; restoreTransactions reports true. Events are raised at once.
 /// </summary>
 public class Unibiller
@@ -40,20 +40,16 @@ public class Unibiller
 	/// Loads the inventory {"item id": "localized price", ...}, e.g. {"gems_100": "$0.99"}; the number
 	/// in the price string is the price in local currency (USD).
 	/// </summary>
-	public static void Initialise(List<ProductDefinition> runtimeProducts = null)
+	public static void Initialise(List<ProductDefinition> runtimeProducts)
 	{
-		TextAsset inventory = Resources.Load("unibillInventory") as TextAsset;
-		if (inventory != null)
+		TextAsset inventory = (TextAsset)Resources.Load("unibillInventory");
+		foreach (var entry in JsonSerializer.Deserialize<Dictionary<string, string>>(inventory.text))
 		{
-			foreach (var entry in JsonSerializer.Deserialize<Dictionary<string, string>>(inventory.text))
-			{
-				decimal price;
-				decimal.TryParse(new string(entry.Value.Where(c => char.IsDigit(c) || c == '.').ToArray()), NumberStyles.Number, CultureInfo.InvariantCulture, out price);
-				items[entry.Key] = new PurchasableItem(entry.Key, entry.Value, price, "USD");
-			}
+			decimal price;
+			decimal.TryParse(new string(entry.Value.Where(c => char.IsDigit(c) || c == '.').ToArray()), NumberStyles.Number, CultureInfo.InvariantCulture, out price);
+			items[entry.Key] = new PurchasableItem(entry.Key, entry.Value, price, "USD");
 		}
-		if (onBillerReady != null)
-			onBillerReady(inventory != null ? UnibillState.SUCCESS : UnibillState.CRITICAL_ERROR);
+		onBillerReady(UnibillState.SUCCESS);
 	}
 
 	/// <summary>The inventory item, or null.</summary>
@@ -64,20 +60,16 @@ public class Unibiller
 		return item;
 	}
 
-	public static void initiatePurchase(PurchasableItem item, string developerPayload = "")
+	public static void initiatePurchase(PurchasableItem item, string developerPayload)
 	{
 		if (StandInPaid)
-		{
-			if (onPurchaseCompleteEvent != null)
-				onPurchaseCompleteEvent(new PurchaseEvent(item, "standin-receipt-" + (++receipts)));
-		}
-		else if (onPurchaseFailed != null)
+			onPurchaseCompleteEvent(new PurchaseEvent(item, "standin-receipt-" + (++receipts)));
+		else
 			onPurchaseFailed(new PurchaseFailedEvent(item));
 	}
 
 	public static void restoreTransactions()
 	{
-		if (onTransactionsRestored != null)
-			onTransactionsRestored(true);
+		onTransactionsRestored(true);
 	}
 }

@@ -6,11 +6,6 @@ namespace UnityEngine
 	{
 		/// <summary>Loads the scene at the end of the current frame (EngineDriver.LoadScene).</summary>
 		public static void LoadLevel(string name) { EngineDriver.pendingLevel = name; }
-		public static void LoadLevel(int index) { EngineDriver.pendingLevel = EngineDriver.SceneName(index); }
-		public static string loadedLevelName { get { return EngineDriver.CurrentScene; } }
-		public static int loadedLevel { get { return EngineDriver.CurrentSceneIndex; } }
-		public static bool isEditor { get { return false; } }
-		public static bool isPlaying { get { return true; } }
 		public static void Quit() { EngineDriver.QuitRequested = true; }
 	}
 }

@@ -6,13 +6,12 @@ namespace UnityEngine
 	{
 		public bool isGrounded { get; private set; }
 
-		public CollisionFlags Move(Vector3 motion)
+		public void Move(Vector3 motion)
 		{
 			Vector3 p = transform.position + motion;
 			isGrounded = p.y <= 0f;
 			if (isGrounded) p.y = 0f;
 			transform.position = p;
-			return isGrounded ? CollisionFlags.Below : CollisionFlags.None;
 		}
 	}
 }

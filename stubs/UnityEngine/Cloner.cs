@@ -7,27 +7,19 @@ using System.Runtime.CompilerServices;
 
 namespace UnityEngine
 {
-	/// <summary>Copies GameObject hierarchies and assets for Object.Instantiate.</summary>
+	/// <summary>Copies GameObject hierarchies for Object.Instantiate.</summary>
 	internal static class Cloner
 	{
 		/// <summary>Marks a value that is not copied (the clone keeps its own).</summary>
 		static readonly object Skip = new object();
 
-		/// <summary>A GameObject or Component clones the whole GameObject (named "(Clone)"), under parent if given,
-		/// at position/rotation if given, then Awake/OnEnable run on it; any other Object is copied field by field.</summary>
-		internal static Object Clone(Object original, Transform parent, bool worldPositionStays, Vector3? position = null, Quaternion? rotation = null)
+		/// <summary>Clones the whole GameObject of a GameObject or Component (named "(Clone)"), at position/rotation
+		/// if given, then Awake/OnEnable run on it.</summary>
+		internal static Object Clone(Object original, Vector3? position = null, Quaternion? rotation = null)
 		{
 			if (!original) throw new ArgumentException("The Object you want to instantiate is null.");
 			Dictionary<object, object> map = new Dictionary<object, object>(ReferenceEqualityComparer.Instance);
-			GameObject source = original as GameObject ?? (original as Component)?.attachedTo;
-			if (source is null)
-			{
-				Object copy = (Object)New(original.GetType());
-				map[original] = copy;
-				CopyFields(original, copy, typeof(Object), map);
-				copy.objName = original.objName + "(Clone)";
-				return copy;
-			}
+			GameObject source = original as GameObject ?? ((Component)original).attachedTo;
 			bool wasLoading = EngineDriver.loading;
 			EngineDriver.loading = true;
 			GameObject root;
@@ -38,7 +30,6 @@ namespace UnityEngine
 					if (pair.Key is Component c && !(c is Transform)) CopyFields(c, pair.Value, typeof(Component), map);
 				root.objName = source.objName + "(Clone)";
 				if (source.transform.parentT is not null) { root.transform.position = source.transform.position; root.transform.rotation = source.transform.rotation; }
-				if (parent is not null) root.transform.SetParent(parent, worldPositionStays);
 				if (position.HasValue) { root.transform.position = position.Value; root.transform.rotation = rotation.Value; }
 			}
 			finally { EngineDriver.loading = wasLoading; }
@@ -48,7 +39,7 @@ namespace UnityEngine
 
 		static GameObject CloneTree(GameObject source, Dictionary<object, object> map)
 		{
-			GameObject g = new GameObject(source.objName) { tag = source.tag, layer = source.layer, activeFlag = source.activeFlag };
+			GameObject g = new GameObject(source.objName) { activeFlag = source.activeFlag };
 			map[source] = g;
 			RectTransform st = (RectTransform)source.transform, t = (RectTransform)g.transform;
 			map[st] = t;

@@ -4,8 +4,6 @@ namespace UnityEngine
 	/// <summary>Collider; its bounds are a size-1 box at the transform's position scaled by its lossy scale.</summary>
 	public class Collider : Component
 	{
-		public bool enabled = true;
-
 		public Bounds bounds { get { return new Bounds(transform.position, transform.lossyScale); } }
 	}
 }

@@ -10,14 +10,10 @@ namespace UnityEngine
 
 		public GameObject gameObject { get { return attachedTo; } }
 		public Transform transform { get { return attachedTo?.transform; } }
-		public string tag { get { return attachedTo.tag; } set { attachedTo.tag = value; } }
 
-		public bool CompareTag(string t) { return attachedTo.tag == t; }
 		public T GetComponent<T>() { return attachedTo.GetComponent<T>(); }
-		public Component GetComponent(Type type) { return attachedTo.GetComponent(type); }
 		public T[] GetComponents<T>() { return attachedTo.GetComponents<T>(); }
 		public T GetComponentInChildren<T>(bool includeInactive = false) { return attachedTo.GetComponentInChildren<T>(includeInactive); }
 		public T[] GetComponentsInChildren<T>(bool includeInactive = false) { return attachedTo.GetComponentsInChildren<T>(includeInactive); }
-		public void SendMessage(string methodName, object value = null) { attachedTo.SendMessage(methodName, value); }
 	}
 }

@@ -9,28 +9,15 @@ namespace UnityEngine
 	/// <summary>Not a Unity API: what the host and tests use to run the stand-in engine (scenes, assets, frames, input).</summary>
 	public static class EngineDriver
 	{
-		/// <summary>A pending MonoBehaviour.Invoke.</summary>
-		internal sealed class Invocation
-		{
-			internal readonly MonoBehaviour target;
-			internal readonly string method;
-			internal readonly float at;
-			internal Invocation(MonoBehaviour target, string method, float at) { this.target = target; this.method = method; this.at = at; }
-		}
-
 		internal static readonly List<GameObject> all = new List<GameObject>();
 		internal static readonly List<Object> destroyQueue = new List<Object>();
-		internal static readonly List<KeyValuePair<float, Object>> delayedDestroys = new List<KeyValuePair<float, Object>>();
 		internal static readonly List<Coroutine> liveCoroutines = new List<Coroutine>();
-		internal static readonly List<Invocation> invokes = new List<Invocation>();
 		internal static readonly Dictionary<string, Object> assets = new Dictionary<string, Object>();
 		static readonly List<KeyValuePair<string, Action>> scenes = new List<KeyValuePair<string, Action>>();
 		static readonly Dictionary<Tuple<Type, string, int>, MethodInfo> methods = new Dictionary<Tuple<Type, string, int>, MethodInfo>();
 		/// <summary>True while a scene builder runs: Awake/OnEnable wait until the builder is done.</summary>
 		internal static bool loading;
 		internal static string pendingLevel;
-		/// <summary>Returned by Send when the target has no such method.</summary>
-		internal static readonly object NoMethod = new object();
 
 		public static string CurrentScene { get; private set; }
 		public static int CurrentSceneIndex { get; private set; } = -1;
@@ -46,21 +33,19 @@ namespace UnityEngine
 		{
 			loading = false;
 			foreach (GameObject g in all.ToArray()) if (g.transform.parentT is null) DestroyNow(g);
-			all.Clear(); destroyQueue.Clear(); delayedDestroys.Clear(); liveCoroutines.Clear(); invokes.Clear();
+			all.Clear(); destroyQueue.Clear(); liveCoroutines.Clear();
 			assets.Clear(); scenes.Clear(); Resources.cache.Clear(); Input.Clear(); GUI.clicks.Clear(); Errors.Clear();
 			pendingLevel = null; CurrentScene = null; CurrentSceneIndex = -1; QuitRequested = false;
 			Time.time = Time.deltaTime = Time.unscaledTime = Time.unscaledDeltaTime = 0f;
 			Time.frameCount = 0; Time.timeScale = 1f;
 		}
 
-		/// <summary>Registers a scene builder; Application.LoadLevel(name) runs it. Its index is the registration order.</summary>
+		/// <summary>Registers a scene builder; Application.LoadLevel(name) runs it. Its index (OnLevelWasLoaded) is the registration order.</summary>
 		public static void RegisterScene(string name, Action build)
 		{
 			scenes.RemoveAll(s => s.Key == name);
 			scenes.Add(new KeyValuePair<string, Action>(name, build));
 		}
-
-		internal static string SceneName(int index) { return index >= 0 && index < scenes.Count ? scenes[index].Key : null; }
 
 		/// <summary>Resources.Load(path) returns asset. A GameObject becomes a prefab asset (out of the scene, never active).</summary>
 		public static void RegisterAsset(string path, Object asset)
@@ -103,8 +88,8 @@ namespace UnityEngine
 			foreach (MonoBehaviour mb in Behaviours()) if (mb.awakeCalled && mb.attachedTo.activeInHierarchy) Send(mb, "OnLevelWasLoaded", index);
 		}
 
-		/// <summary>One frame of dt unscaled seconds: Start, Update, Invoke, coroutines, LateUpdate, OnGUI, end-of-frame
-		/// coroutines, destroys, then a pending Application.LoadLevel.</summary>
+		/// <summary>One frame of dt unscaled seconds: Start, Update, coroutines, OnGUI, end-of-frame coroutines,
+		/// destroys, then a pending Application.LoadLevel.</summary>
 		public static void Frame(float dt = 1f / 60f)
 		{
 			Time.frameCount++;
@@ -116,21 +101,10 @@ namespace UnityEngine
 
 			foreach (MonoBehaviour mb in Behaviours()) if (mb.enableCalled && !mb.startCalled && !mb.destroyed) RunStart(mb);
 			foreach (MonoBehaviour mb in Behaviours()) if (mb.enableCalled && mb.startCalled && !mb.destroyed) Send(mb, "Update");
-			foreach (Invocation i in invokes.Where(i => Time.time >= i.at).ToArray())
-			{
-				invokes.Remove(i);
-				if (i.target) Send(i.target, i.method);
-			}
 			foreach (Coroutine co in liveCoroutines.ToArray()) if (co.Due(false)) co.Step();
-			foreach (MonoBehaviour mb in Behaviours()) if (mb.enableCalled && mb.startCalled && !mb.destroyed) Send(mb, "LateUpdate");
 			foreach (MonoBehaviour mb in Behaviours()) if (mb.enableCalled && mb.startCalled && !mb.destroyed) Send(mb, "OnGUI");
 			foreach (Coroutine co in liveCoroutines.ToArray()) if (co.Due(true)) co.Step();
 
-			foreach (KeyValuePair<float, Object> d in delayedDestroys.Where(d => Time.time >= d.Key).ToArray())
-			{
-				delayedDestroys.Remove(d);
-				destroyQueue.Add(d.Value);
-			}
 			while (destroyQueue.Count > 0)
 			{
 				Object o = destroyQueue[0];
@@ -243,7 +217,6 @@ namespace UnityEngine
 			if (c is MonoBehaviour mb)
 			{
 				mb.StopAllCoroutines();
-				invokes.RemoveAll(i => i.target == mb);
 				if (mb.enableCalled) { mb.enableCalled = false; Send(mb, "OnDisable"); }
 				if (mb.awakeCalled) Send(mb, "OnDestroy");
 				mb.StopAllCoroutines();  // none started by those messages outlives the component
@@ -252,7 +225,7 @@ namespace UnityEngine
 		}
 
 		/// <summary>Calls a method by name (public or private, declared anywhere in the class chain) with args;
-		/// an exception is logged as Unity does. Returns the result, or NoMethod.</summary>
+		/// an exception is logged as Unity does. Returns the result (null when there is no such method).</summary>
 		internal static object Send(Component target, string name, params object[] args)
 		{
 			Type type = target.GetType();
@@ -264,7 +237,7 @@ namespace UnityEngine
 						.FirstOrDefault(x => x.Name == name && x.GetParameters().Length == args.Length);
 				methods[key] = m;
 			}
-			if (m == null) return NoMethod;
+			if (m == null) return null;
 			try { return m.Invoke(target, args); }
 			catch (TargetInvocationException e) { Debug.LogException(e.InnerException ?? e); }
 			catch (ArgumentException e) { Debug.LogException(e); }

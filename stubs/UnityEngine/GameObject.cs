@@ -14,21 +14,11 @@ namespace UnityEngine
 		internal bool isPrefab;
 		internal bool dontDestroy;
 
-		public string tag = "Untagged";
-		public int layer;
-
-		public GameObject() : this("New Game Object") { }
-
 		public GameObject(string name)
 		{
 			objName = name;
 			components.Add(new RectTransform { attachedTo = this });
 			EngineDriver.all.Add(this);
-		}
-
-		public GameObject(string name, params Type[] componentTypes) : this(name)
-		{
-			foreach (Type t in componentTypes) AddComponent(t);
 		}
 
 		public GameObject gameObject { get { return this; } }
@@ -53,8 +43,6 @@ namespace UnityEngine
 			activeFlag = value;
 			EngineDriver.RefreshTree(this);
 		}
-
-		public bool CompareTag(string t) { return tag == t; }
 
 		public T AddComponent<T>() where T : Component { return (T)AddComponent(typeof(T)); }
 
@@ -90,30 +78,11 @@ namespace UnityEngine
 			foreach (Transform child in g.transform.children) Collect(child.attachedTo, includeInactive, found);
 		}
 
-		/// <summary>Calls the named method (public or private) on every MonoBehaviour of this object.</summary>
-		public void SendMessage(string methodName, object value = null)
+		/// <summary>Calls the named one-argument method (public or private) on every MonoBehaviour of this object.</summary>
+		public void SendMessage(string methodName, object value)
 		{
 			foreach (Component c in components.ToArray())
-				if (c is MonoBehaviour && !c.destroyed)
-				{
-					if (value != null && EngineDriver.Send(c, methodName, value) != EngineDriver.NoMethod) continue;
-					if (EngineDriver.Send(c, methodName) == EngineDriver.NoMethod) EngineDriver.Send(c, methodName, value);
-				}
-		}
-
-		/// <summary>Active object by name, or by path "Root/Child".</summary>
-		public static GameObject Find(string name)
-		{
-			string[] parts = name.Trim('/').Split(new[] { '/' }, 2);
-			foreach (GameObject g in EngineDriver.Objects)
-			{
-				if (g.objName != parts[0] || !g.activeInHierarchy) continue;
-				if (parts.Length == 1) return g;
-				if (g.transform.parentT is not null) continue;
-				Transform t = g.transform.Find(parts[1]);
-				if (t is not null && t.attachedTo.activeInHierarchy) return t.attachedTo;
-			}
-			return null;
+				if (c is MonoBehaviour && !c.destroyed) EngineDriver.Send(c, methodName, value);
 		}
 	}
 }

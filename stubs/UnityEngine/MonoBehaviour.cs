@@ -1,18 +1,18 @@
-// Stand-in for UnityEngine.MonoBehaviour: script component with messages by name, coroutines and Invoke
+// Stand-in for UnityEngine.MonoBehaviour: script component with messages by name and coroutines
 using System;
 using System.Collections;
 using System.Collections.Generic;
 
 namespace UnityEngine
 {
-	/// <summary>Game script base. The engine calls Awake, OnEnable, Start, Update, LateUpdate, OnGUI, OnDisable,
+	/// <summary>Game script base. The engine calls Awake, OnEnable, Start, Update, OnGUI, OnDisable,
 	/// OnDestroy, OnLevelWasLoaded(int) and OnApplicationFocus(bool) by name, private ones too.</summary>
-	public class MonoBehaviour : Behaviour
+	public class MonoBehaviour : Component
 	{
 		[NonSerialized] internal bool awakeCalled, enableCalled, startCalled;
 		[NonSerialized] internal readonly List<Coroutine> liveCoroutines = new List<Coroutine>();
 
-		/// <summary>Brings the Awake/OnEnable/OnDisable state in line with the object's activity and enabled flag.</summary>
+		/// <summary>Brings the Awake/OnEnable/OnDisable state in line with the object's activity.</summary>
 		internal void RefreshState()
 		{
 			if (destroyed || attachedTo is null || EngineDriver.loading) return;
@@ -22,7 +22,7 @@ namespace UnityEngine
 				awakeCalled = true;
 				EngineDriver.Send(this, "Awake");
 			}
-			bool want = !destroyed && enabled && attachedTo.activeInHierarchy;
+			bool want = !destroyed && attachedTo.activeInHierarchy;
 			if (want && !enableCalled) { enableCalled = true; EngineDriver.Send(this, "OnEnable"); }
 			else if (!want && enableCalled) { enableCalled = false; EngineDriver.Send(this, "OnDisable"); }
 		}
@@ -32,7 +32,7 @@ namespace UnityEngine
 		{
 			if (attachedTo is null || !attachedTo.activeInHierarchy)
 			{
-				Debug.LogError("Coroutine couldn't be startCalled because the game object '" + name + "' is inactive!");
+				Debug.LogError("Coroutine couldn't be started because the game object '" + name + "' is inactive!");
 				return null;
 			}
 			Coroutine co = new Coroutine(this, routine);
@@ -42,21 +42,6 @@ namespace UnityEngine
 			return co;
 		}
 
-		public void StopCoroutine(Coroutine routine) { routine?.Stop(); }
-
-		public void StopCoroutine(IEnumerator routine)
-		{
-			foreach (Coroutine co in liveCoroutines.ToArray()) if (co.routine == routine) co.Stop();
-		}
-
 		public void StopAllCoroutines() { foreach (Coroutine co in liveCoroutines.ToArray()) co.Stop(); }
-
-		/// <summary>Calls the named method after delay scaled seconds (at the first frame past it).</summary>
-		public void Invoke(string methodName, float time) { EngineDriver.invokes.Add(new EngineDriver.Invocation(this, methodName, Time.time + time)); }
-
-		public void CancelInvoke() { EngineDriver.invokes.RemoveAll(i => i.target == this); }
-		public void CancelInvoke(string methodName) { EngineDriver.invokes.RemoveAll(i => i.target == this && i.method == methodName); }
-
-		public static void print(object message) { Debug.Log(message); }
 	}
 }

@@ -38,20 +38,14 @@ namespace UnityEngine
 		public override int GetHashCode() { return id; }
 		public override string ToString() { return name + " (" + GetType().FullName + ")"; }
 
-		public static Object Instantiate(Object original) { return Cloner.Clone(original, null, false); }
-		public static Object Instantiate(Object original, Transform parent) { return Cloner.Clone(original, parent, false); }
-		public static T Instantiate<T>(T original) where T : Object { return (T)Cloner.Clone(original, null, false); }
-		public static T Instantiate<T>(T original, Transform parent) where T : Object { return (T)Cloner.Clone(original, parent, false); }
-		public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object { return (T)Instantiate((Object)original, position, rotation); }
+		public static Object Instantiate(Object original) { return Cloner.Clone(original); }
+		public static T Instantiate<T>(T original) where T : Object { return (T)Cloner.Clone(original); }
 
 		/// <summary>Clone placed at a world position and rotation (set before its Awake).</summary>
-		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation) { return Cloner.Clone(original, null, false, position, rotation); }
+		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation) { return Cloner.Clone(original, position, rotation); }
 
 		/// <summary>Destroyed at the end of the current frame.</summary>
 		public static void Destroy(Object obj) { if (obj) EngineDriver.destroyQueue.Add(obj); }
-
-		/// <summary>Destroyed at the end of the first frame after delay scaled seconds.</summary>
-		public static void Destroy(Object obj, float delay) { if (obj) EngineDriver.delayedDestroys.Add(new KeyValuePair<float, Object>(Time.time + delay, obj)); }
 
 		public static void DestroyImmediate(Object obj) { EngineDriver.DestroyNow(obj); }
 
@@ -62,9 +56,8 @@ namespace UnityEngine
 			if (g is not null) g.dontDestroy = true;
 		}
 
-		public static T FindObjectOfType<T>() where T : Object { return (T)FindObjectOfType(typeof(T)); }
+		public static T FindObjectOfType<T>() where T : Object { T[] all = FindObjectsOfType<T>(); return all.Length > 0 ? all[0] : null; }
 		public static T[] FindObjectsOfType<T>() where T : Object { return (T[])FindObjectsOfType(typeof(T)); }
-		public static Object FindObjectOfType(Type type) { Object[] all = FindObjectsOfType(type); return all.Length > 0 ? all[0] : null; }
 
 		/// <summary>Every GameObject or component of type on an active GameObject of the scene; the array's element type is type.</summary>
 		public static Object[] FindObjectsOfType(Type type)

@@ -8,7 +8,5 @@ namespace UnityEngine
 
 		/// <summary>Integer in [min, max); min when max &lt;= min.</summary>
 		public static int Range(int min, int max) { return max <= min ? min : rng.Next(min, max); }
-		public static float Range(float min, float max) { return min + (float)rng.NextDouble() * (max - min); }
-		public static float value { get { return (float)rng.NextDouble(); } }
 	}
 }

@@ -1,6 +1,4 @@
 // Stand-in for UnityEngine.RectTransform: a Transform with UI size; every GameObject carries one
-using UnityEngine;
-
 namespace UnityEngine
 {
 	/// <summary>UI transform: anchoredPosition is localPosition's x/y, sizeDelta is stored.</summary>
@@ -16,6 +14,5 @@ namespace UnityEngine
 
 		public Vector3 anchoredPosition3D { get { return localPos; } set { localPos = value; } }
 		public Vector2 sizeDelta { get { return size; } set { size = value; } }
-		public Rect rect { get { return new Rect(-size.x / 2, -size.y / 2, size.x, size.y); } }
 	}
 }

@@ -19,14 +19,10 @@ namespace UnityEngine
 		static string foldersRoot;
 		static readonly JsonSerializerOptions json = new JsonSerializerOptions
 		{
-			IncludeFields = true, PropertyNameCaseInsensitive = true, Converters = { new JsonStringEnumConverter() }
+			IncludeFields = true, Converters = { new JsonStringEnumConverter() }
 		};
 
-		public static T Load<T>(string path) where T : Object
-		{
-			Object o = Load(path);
-			return o as T ?? (o as GameObject)?.GetComponent<T>();
-		}
+		public static T Load<T>(string path) where T : Object { return Load(path) as T; }
 
 		/// <summary>The asset at path (no extension), or null.</summary>
 		public static Object Load(string path)
@@ -47,7 +43,7 @@ namespace UnityEngine
 			return null;
 		}
 
-		/// <summary>The ScriptableObject a ".asset" JSON file describes.</summary>
+		/// <summary>The ScriptableObject a ".asset" JSON file describes (its fields, public or not, from the same-named members).</summary>
 		static Object LoadAsset(string file)
 		{
 			using JsonDocument doc = JsonDocument.Parse(File.ReadAllText(file));
@@ -58,15 +54,8 @@ namespace UnityEngine
 			foreach (JsonProperty p in doc.RootElement.EnumerateObject())
 			{
 				if (p.Name == "type") continue;
-				FieldInfo f = null;
-				for (Type t = type; t != null && f == null; t = t.BaseType)
-					f = t.GetField(p.Name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly);
-				PropertyInfo prop = f == null ? type.GetProperty(p.Name) : null;
-				if (prop != null && !prop.CanWrite) prop = null;
-				Type memberType = f?.FieldType ?? prop?.PropertyType;
-				if (memberType == null) { Debug.LogWarning("Resources: " + typeName + " has no member " + p.Name); continue; }
-				object value = JsonSerializer.Deserialize(p.Value.GetRawText(), memberType, json);
-				if (f != null) f.SetValue(so, value); else prop.SetValue(so, value);
+				FieldInfo f = type.GetField(p.Name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+				f.SetValue(so, JsonSerializer.Deserialize(p.Value.GetRawText(), f.FieldType, json));
 			}
 			return so;
 		}

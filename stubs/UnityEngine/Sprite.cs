@@ -4,7 +4,6 @@ namespace UnityEngine
 	/// <summary>Image reference; only its name matters here.</summary>
 	public sealed class Sprite : Object
 	{
-		public Sprite() { }
 		public Sprite(string name) { this.name = name; }
 	}
 }

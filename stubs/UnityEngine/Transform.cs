@@ -39,16 +39,10 @@ namespace UnityEngine
 			return new Vector3(s.x == 0 ? 0 : v.x / s.x, s.y == 0 ? 0 : v.y / s.y, s.z == 0 ? 0 : v.z / s.z);
 		}
 
-		public Vector3 forward { get { return rotation * Vector3.forward; } }
-		public Vector3 right { get { return rotation * Vector3.right; } }
-		public Vector3 up { get { return rotation * Vector3.up; } }
-
 		public Vector3 TransformDirection(Vector3 direction) { return rotation * direction; }
-		public Vector3 TransformPoint(Vector3 point) { return position + rotation * Vector3.Scale(lossyScale, point); }
 
 		/// <summary>Rotates by Euler degrees in local space.</summary>
 		public void Rotate(Vector3 eulers) { localRot = localRot * Quaternion.Euler(eulers); }
-		public void Rotate(float x, float y, float z) { Rotate(new Vector3(x, y, z)); }
 
 		public Transform parent { get { return parentT; } set { SetParent(value, true); } }
 
@@ -59,7 +53,6 @@ namespace UnityEngine
 		/// <summary>Moves under newParent (last child); keeps the world position/rotation/scale when worldPositionStays.</summary>
 		public void SetParent(Transform newParent, bool worldPositionStays)
 		{
-			if (newParent is not null && newParent.IsChildOf(this)) return;
 			Vector3 wp = position, ws = lossyScale;
 			Quaternion wr = rotation;
 			parentT?.children.Remove(this);
@@ -74,17 +67,8 @@ namespace UnityEngine
 			EngineDriver.RefreshTree(attachedTo);
 		}
 
-		public bool IsChildOf(Transform other)
-		{
-			for (Transform t = this; t is not null; t = t.parentT) if (ReferenceEquals(t, other)) return true;
-			return false;
-		}
-
 		public int childCount { get { return children.Count; } }
 		public Transform GetChild(int index) { return children[index]; }
-		public int GetSiblingIndex() { return parentT is null ? 0 : parentT.children.IndexOf(this); }
-		public void SetAsLastSibling() { if (parentT is null) return; parentT.children.Remove(this); parentT.children.Add(this); }
-		public void SetAsFirstSibling() { if (parentT is null) return; parentT.children.Remove(this); parentT.children.Insert(0, this); }
 
 		/// <summary>Child by name or path "a/b" (each step: first direct child of that name), active or not.</summary>
 		public Transform Find(string path)

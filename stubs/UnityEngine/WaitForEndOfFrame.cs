@@ -2,5 +2,5 @@
 namespace UnityEngine
 {
 	/// <summary>Coroutine wait until the current frame ends.</summary>
-	public sealed class WaitForEndOfFrame : YieldInstruction { }
+	public sealed class WaitForEndOfFrame { }
 }

@@ -2,7 +2,7 @@
 namespace UnityEngine
 {
 	/// <summary>Coroutine wait of a number of scaled seconds.</summary>
-	public sealed class WaitForSeconds : YieldInstruction
+	public sealed class WaitForSeconds
 	{
 		internal readonly float seconds;
 

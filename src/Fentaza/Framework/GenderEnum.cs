@@ -5,7 +5,6 @@ namespace Fentaza.Framework
 	/// </summary>
 	public enum GenderEnum
 	{
-		Male,
 		Female
 	}
 }

@@ -5,15 +5,9 @@ namespace Fentaza.Framework
 	/// </summary>
 	public class TTAchievementTransactionModel
 	{
-		public TTAchievementTransactionModel (string achievementId, TTAchievementActions actions)
+		public TTAchievementTransactionModel (TTAchievementActions actions)
 		{
-			AchievementId = achievementId;
 			AchievementActions = actions;
-		}
-
-		public string AchievementId {
-			get;
-			private set;
 		}
 
 		public TTAchievementActions AchievementActions {

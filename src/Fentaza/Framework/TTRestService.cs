@@ -15,8 +15,8 @@ namespace Fentaza.Framework
 		private static readonly HttpClient client = new HttpClient (new HttpClientHandler () { UseProxy = false }) { Timeout = TimeSpan.FromSeconds (30) };
 
 		/// <summary>
-		/// When set (e.g. "http://127.0.0.1:5080"), replaces the scheme, host and port of every
-		/// request URI, so the commands' hard-coded backend address reaches a local server.
+		/// The backend's address (e.g. "http://127.0.0.1:5080"): replaces the scheme, host and port of
+		/// every request URI, so the commands' hard-coded backend address reaches the local server.
 		/// </summary>
 		public static string BackendOverride;
 
@@ -57,7 +57,7 @@ namespace Fentaza.Framework
 			try {
 				HttpRequestMessage request = new HttpRequestMessage (_method == TThttpMethod.Post ? HttpMethod.Post : HttpMethod.Get, Target (_uri));
 				if (_method == TThttpMethod.Post)
-					request.Content = new ByteArrayContent (RawData ?? new byte[0]);
+					request.Content = new ByteArrayContent (RawData);
 				foreach (KeyValuePair<string, string> header in _headers) {
 					// Content-Type and the like belong to the body's headers.
 					if (!request.Headers.TryAddWithoutValidation (header.Key, header.Value) && request.Content != null)
@@ -68,18 +68,14 @@ namespace Fentaza.Framework
 					body = response.Content.ReadAsStringAsync ().GetAwaiter ().GetResult ();
 				}
 			} catch (Exception e) when (e is HttpRequestException || e is OperationCanceledException) {
-				if (_onError != null)
-					_onError (e.Message);
+				_onError (e.Message);
 				return;
 			}
-			if (_onComplete != null)
-				_onComplete (status, body);
+			_onComplete (status, body);
 		}
 
 		private static Uri Target (Uri uri)
 		{
-			if (string.IsNullOrEmpty (BackendOverride))
-				return uri;
 			Uri backend = new Uri (BackendOverride);
 			return new UriBuilder (uri) { Scheme = backend.Scheme, Host = backend.Host, Port = backend.Port }.Uri;
 		}

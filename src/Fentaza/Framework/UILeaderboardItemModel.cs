@@ -43,10 +43,6 @@ namespace Fentaza.Framework
 		public int Value {
 			get { return Score.Score; }
 		}
-
-		public bool HasMatch {
-			get { return Match != null; }
-		}
 		#endregion
 
 		public override string ToString ()

@@ -8,7 +8,6 @@ namespace UnityEngine.Events
 	public class UnityEvent : UnityEventBase
 	{
 		public void AddListener(UnityAction call) { calls.Add(call); }
-		public void RemoveListener(UnityAction call) { calls.Remove(call); }
 
 		/// <summary>Calls every listener in the order added.</summary>
 		public void Invoke() { foreach (Delegate d in calls.ToArray()) ((UnityAction)d)(); }

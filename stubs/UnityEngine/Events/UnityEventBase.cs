@@ -11,8 +11,5 @@ namespace UnityEngine.Events
 		[NonSerialized] internal List<Delegate> calls = new List<Delegate>();
 
 		public void RemoveAllListeners() { calls.Clear(); }
-
-		/// <summary>Number of run-time listeners (host and tests).</summary>
-		public int ListenerCount { get { return calls.Count; } }
 	}
 }

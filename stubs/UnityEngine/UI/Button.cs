@@ -5,7 +5,7 @@ using UnityEngine.EventSystems;
 
 namespace UnityEngine.UI
 {
-	/// <summary>UI button; a click is onClick.Invoke() (the host does it when interactable).</summary>
+	/// <summary>UI button; a click is onClick.Invoke().</summary>
 	public class Button : UIBehaviour
 	{
 		/// <summary>Event type of onClick.</summary>
@@ -14,8 +14,6 @@ namespace UnityEngine.UI
 
 		[SerializeField] ButtonClickedEvent m_OnClick = new ButtonClickedEvent();
 
-		public bool interactable = true;
-
-		public ButtonClickedEvent onClick { get { return m_OnClick; } set { m_OnClick = value; } }
+		public ButtonClickedEvent onClick { get { return m_OnClick; } }
 	}
 }
