@@ -1,5 +1,8 @@
 using UnityEngine;
 
+/// <summary>
+/// Takes no arguments; a subscriber must already know which effect it listens to.
+/// </summary>
 public delegate void EffectAppliedHandler();
 
 public delegate void EffectRemovedHandler();
