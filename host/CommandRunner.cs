@@ -11,7 +11,7 @@ using UnityEngine.UI;
 namespace Host
 {
 	/// <summary>
-	/// The host's typed commands: load, wait, key, gui, call, press, show, state, set. A target is an
+	/// The host's typed commands: load, wait, key, gui, click, call, press, show, state, set. A target is an
 	/// object path ("Canvas/Menu"), a component type (its first active instance) or a static class.
 	/// </summary>
 	public class CommandRunner
@@ -48,6 +48,7 @@ namespace Host
 				case "wait": EngineDriver.Run(float.Parse(a[0], CultureInfo.InvariantCulture)); break;
 				case "key": EngineDriver.PressKey((KeyCode)Enum.Parse(typeof(KeyCode), a[0])); EngineDriver.Frame(); break;
 				case "gui": EngineDriver.QueueGuiClick(a[0]); EngineDriver.Frame(); break;
+				case "click": EngineDriver.QueueGuiClick(new Vector2(float.Parse(a[0], CultureInfo.InvariantCulture), float.Parse(a[1], CultureInfo.InvariantCulture))); EngineDriver.Frame(); break;
 				case "call": Call(a[0], a[1], a.Skip(2).ToArray()); EngineDriver.Frame(); break;
 				case "press": Find(a[0]).GetComponent<Button>().onClick.Invoke(); EngineDriver.Frame(); break;
 				case "show": Show(Find(a[0]).transform, a[0], ""); break;
@@ -211,10 +212,10 @@ namespace Host
 			return System.Convert.ToString(v, CultureInfo.InvariantCulture);
 		}
 
-		/// <summary>An object and its children: active state, position, scale, texts, images, sliders.</summary>
+		/// <summary>An object and its children: active state, position, scale, rotation, texts, images, sliders.</summary>
 		void Show(Transform t, string path, string indent)
 		{
-			output.WriteLine(indent + path + (t.gameObject.activeSelf ? "" : " (inactive)") + " pos=" + t.localPosition + (t.localScale != Vector3.one ? " scale=" + t.localScale : ""));
+			output.WriteLine(indent + path + (t.gameObject.activeSelf ? "" : " (inactive)") + " pos=" + t.localPosition + (t.localScale != Vector3.one ? " scale=" + t.localScale : "") + (t.localEulerAngles != Vector3.zero ? " rot=" + t.localEulerAngles : ""));
 			foreach (var c in t.GetComponents<Component>())
 			{
 				if (c is Text text) output.WriteLine(indent + "  Text \"" + text.text + "\"");

@@ -34,7 +34,7 @@ namespace UnityEngine
 			loading = false;
 			foreach (GameObject g in all.ToArray()) if (g.transform.parentT is null) DestroyNow(g);
 			all.Clear(); destroyQueue.Clear(); liveCoroutines.Clear();
-			assets.Clear(); scenes.Clear(); Resources.cache.Clear(); Input.Clear(); GUI.clicks.Clear(); Errors.Clear();
+			assets.Clear(); scenes.Clear(); Resources.cache.Clear(); Input.Clear(); GUI.clicks.Clear(); GUI.EndPass(); Errors.Clear();
 			pendingLevel = null; CurrentScene = null; CurrentSceneIndex = -1; QuitRequested = false;
 			Time.time = Time.deltaTime = Time.unscaledTime = Time.unscaledDeltaTime = 0f;
 			Time.frameCount = 0; Time.timeScale = 1f;
@@ -103,6 +103,7 @@ namespace UnityEngine
 			foreach (MonoBehaviour mb in Behaviours()) if (mb.enableCalled && mb.startCalled && !mb.destroyed) Send(mb, "Update");
 			foreach (Coroutine co in liveCoroutines.ToArray()) if (co.Due(false)) co.Step();
 			foreach (MonoBehaviour mb in Behaviours()) if (mb.enableCalled && mb.startCalled && !mb.destroyed) Send(mb, "OnGUI");
+			GUI.EndPass();
 			foreach (Coroutine co in liveCoroutines.ToArray()) if (co.Due(true)) co.Step();
 
 			while (destroyQueue.Count > 0)
@@ -134,6 +135,9 @@ namespace UnityEngine
 
 		/// <summary>The next GUI.Button call with this text returns true (once).</summary>
 		public static void QueueGuiClick(string text) { GUI.clicks.Add(text); }
+
+		/// <summary>A click at a point in GUI coordinates (origin top left) for the next frame's OnGUI calls.</summary>
+		public static void QueueGuiClick(Vector2 point) { GUI.click = point; }
 
 		/// <summary>Sends OnApplicationFocus(focus) to every active MonoBehaviour.</summary>
 		public static void SendFocus(bool focus)

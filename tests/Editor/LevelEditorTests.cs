@@ -93,12 +93,18 @@ namespace Game.Tests.Editor
 			Assert.Equal(new[] { "Platform-Flat.asset", "Platform-Pillars.asset", "Platform-Slanted.asset" }, controller.assetsMenuList.OrderBy(s => s));
 			Assert.Equal("Platform-Flat", controller.thePlatform.name);
 
-			controller.selectedLabel[2] = "Bat";
-			EngineDriver.QueueGuiClick("Add");
-			EngineDriver.QueueGuiClick("Add");
+			// Drop-down n's header is at y 25 (n - 1), its open list to the right of it; Add n sits at x 150-190.
+			Click(300, 37);
+			Click(600, 37 + 25 * controller.enemyMenuList.IndexOf("Bat"));
+			Click(900, 400);
+			Assert.Equal("Bat", controller.selectedLabel[2]);
+			Assert.Equal(controller.enemyMenuList.IndexOf("Bat"), controller.indexNumber[2]);
+			Click(170, 12);
+			Click(170, 37);
 			EngineDriver.Run(1f);
 			Assert.Equal(new[] { "PlatformBase-00-00(Clone)", "Enemy-00-01(Clone)" }, controller.thePlatform.transform.Cast<Transform>().Skip(4).Select(t => t.name));
 			Assert.Equal(new Vector3(10, 10, 0), controller.enemies[0].transform.position);
+			Assert.Equal(270f, controller.enemies[0].transform.eulerAngles.y, 3);
 			Assert.Equal(4, controller.platforms.Count);
 
 			Vector3 camera = controller.gameCamera.transform.position;
@@ -115,6 +121,12 @@ namespace Game.Tests.Editor
 			EngineDriver.Frame();
 			Assert.Equal("EditorLevelTester", EngineDriver.CurrentScene);
 			Assert.Empty(EngineDriver.Errors);
+		}
+
+		static void Click(float x, float y)
+		{
+			EngineDriver.QueueGuiClick(new Vector2(x, y));
+			EngineDriver.Frame();
 		}
 
 		[Fact]
