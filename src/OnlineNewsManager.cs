@@ -4,8 +4,8 @@ using UnityEngine;
 
 /// <summary>
 /// Fetches the news of the last NewsDays days from the IO service and keeps what comes back in
-/// News. When the service answers that it is not connected yet, it is initialised once and the
-/// request is sent again after it connected.
+/// News. When the service answers that it is not connected yet, it is initialised once a fetch and
+/// the request is sent again after it connected.
 /// </summary>
 public class OnlineNewsManager : MonoBehaviour
 {
@@ -45,6 +45,7 @@ public class OnlineNewsManager : MonoBehaviour
 			return;
 		}
 		isFetching = true;
+		isInitTried = false;
 		RequestNews();
 	}
 

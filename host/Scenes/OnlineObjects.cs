@@ -5,9 +5,9 @@ using UnityEngine;
 namespace Host
 {
 	/// <summary>
-	/// The persistent "OnlineObjects" object, made once before the first scene: it carries PlayerIOService
-	/// (whose Init is left to the game class that uses it, OnlineNewsManager, or a host `call`) and logs
-	/// each result event the service raises, so host runs show what came back.
+	/// The persistent "OnlineObjects" object, made once before the first scene: it carries PlayerIOService,
+	/// connected (Init) as the game starts, and logs each result event the service raises, so host runs
+	/// show what came back.
 	/// </summary>
 	public static class OnlineObjects
 	{
@@ -31,6 +31,7 @@ namespace Host
 			io.onPlayerDataDeleteFinishedE += message => Log("Player equip data delete", message);
 			io.onLiveOpsRetrievalSuccessE += liveOps => Log("Live ops", liveOps);
 			io.onLiveOpsRetrievalFailedE += message => Log("Live ops failed", message);
+			io.Init();
 		}
 
 		static void Log(string what, object result)

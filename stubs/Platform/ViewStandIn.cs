@@ -9,8 +9,8 @@ namespace Fentaza.Platform
 	/// <summary>
 	/// Shows what it is asked to and logs it; nobody taps, so a view or modal stays open until the
 	/// SDK destroys its views and modals (on a scene load). The leaderboard view reads the
-	/// repository's leaderboard, then its social scores when logged in (global ones otherwise), and
-	/// numbers the rows it gets.
+	/// repository's leaderboard, then (logged in) the player's matches when it has matchmaking and its
+	/// social scores, or its global scores when not logged in, and numbers the rows it gets.
 	/// </summary>
 	public class ViewStandIn
 	{
@@ -65,7 +65,9 @@ namespace Fentaza.Platform
 				return;
 			loadingLeaderboard = false;
 			LeaderboardRequestModel request = new LeaderboardRequestModel (leaderboard.ObjectID);
-			if (config.isLoggedin)
+			if (config.isLoggedin && leaderboard.EnableMatchmaking)
+				FentazaSDK.Matchmaking.GetMatches (leaderboard.ObjectID, matches => getSocialScores.Dispatch (request));
+			else if (config.isLoggedin)
 				getSocialScores.Dispatch (request);
 			else
 				getGlobalScores.Dispatch (request);

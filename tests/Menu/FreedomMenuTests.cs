@@ -12,10 +12,10 @@ namespace Game.Tests.Menu
 	{
 		static PlayerProgress P { get { return PlayerProgress.Instance; } }
 
-		/// <summary>The host started and the menu past its 1 s start lockout.</summary>
-		static FreedomMenu Menu()
+		/// <summary>The host started (the Player.IO server's tables from a file, or unreachable) and the menu past its 1 s start lockout.</summary>
+		static FreedomMenu Menu(string playerio = null, bool offline = false)
 		{
-			Host.Program.Start();
+			Host.Program.Start(Host.Scenes.First, playerio, offline);
 			EngineDriver.Run(1.5f);
 			return Object.FindObjectOfType<FreedomMenu>();
 		}
@@ -153,6 +153,25 @@ namespace Game.Tests.Menu
 			Assert.Empty(EngineDriver.Errors);
 		}
 
+		[Fact]
+		public void NewsFetchConnectsAgainOnceTheServerAnswersAfterAFailedConnect()
+		{
+			FreedomMenu menu = Menu(null, true);
+			var row = new DatabaseObject();
+			row.Set("description", "Double gears");
+			row.Set("startTime", System.DateTime.Now.AddDays(-1).ToString("yyyy-MM-dd HH:mm:ss"));
+			PlayerIOServer.Table("NewsDB")["n7"] = row;
+			menu.OnSideMenu_News();
+			EngineDriver.Run(0.1f);
+			Assert.Equal("Player.IO server unreachable", OnlineNewsManager.Instance.LastError);
+			menu.OnBackMain();
+			EngineDriver.Run(0.5f);
+			PlayerIOServer.Online = true;
+			menu.OnSideMenu_News();
+			EngineDriver.Run(0.1f);
+			Assert.Equal("Double gears", Assert.Single(OnlineNewsManager.Instance.News).description);
+		}
+
 		/// <summary>The hint shows 3 s after the load only with nothing else going on.</summary>
 		[Theory]
 		[InlineData("", true)]
@@ -180,8 +199,12 @@ namespace Game.Tests.Menu
 		[InlineData(true)]
 		public void SideMenuShowsEventEntryOnlyWithEventMissionsAndHideDeactivatesAll(bool withEvent)
 		{
-			Menu();
-			if (withEvent) ZXMissionManager.Instance.eventMissions.Add(new EventMissionScenario(0, "", "", "ev", new List<MissionScenario>(), "Event", "", "", "", ""));
+			// The server's event mission running today arrives by itself: the game connects as it starts.
+			string seed = System.IO.Path.GetTempFileName();
+			System.IO.File.WriteAllText(seed, "{\"EventMissionSchedule\": {\"e1\": {\"index\": 1, \"startTime\": \"" + System.DateTime.Now.AddDays(-1).ToString("yyyy-MM-dd")
+				+ " 00:00:00\", \"endTime\": \"" + System.DateTime.Now.AddDays(1).ToString("yyyy-MM-dd") + " 23:59:59\", \"title\": \"Event\"}}}");
+			Menu(withEvent ? seed : null);
+			System.IO.File.Delete(seed);
 			var side = Object.FindObjectOfType<Left_SideMenu_Animator>();
 			EngineDriver.PressKey(KeyCode.Alpha1);
 			EngineDriver.Run(0.7f);

@@ -13,17 +13,11 @@ namespace Game.Tests.Online
 	{
 		const string NotConnected = "Connection to PlayerIO has yet to be established";
 
-		/// <summary>A started host with the service, connected (Init + one frame for the answers) when asked.</summary>
-		static PlayerIOService Service(bool connect)
+		/// <summary>A started host's service, connected as the game starts; or, not connected, a second one nothing has initialised.</summary>
+		static PlayerIOService Service(bool connected)
 		{
 			Host.Program.Start();
-			PlayerIOService io = UnityEngine.Object.FindObjectOfType<PlayerIOService>();
-			if (connect)
-			{
-				io.Init();
-				EngineDriver.Frame();
-			}
-			return io;
+			return connected ? UnityEngine.Object.FindObjectOfType<PlayerIOService>() : new GameObject("Unconnected").AddComponent<PlayerIOService>();
 		}
 
 		static MissionScenario Mission(int id, MissionTypes type, double target, int reward)

@@ -88,6 +88,22 @@ namespace Game.Tests.Sdk
 		}
 
 		[Fact]
+		public void LeaderboardViewPairsAFriendWithTheOpenMatchAndOthersWithNewChallenges ()
+		{
+			StartLoggedIn ();
+			foreach (string friend in new[] { "amy", "bob" }) {
+				FB.StandIn.AddFriend (friend, friend);
+				LeaderboardServer.AddScore ("lb", friend, 700);
+			}
+			List<UILeaderboardItemModel> rows = null;
+			SdkObjects.Context.injectionBinder.GetInstance<GetLeaderboardSuccessSignal> ().AddListener (r => rows = r);
+			FentazaSDK.Matchmaking.CreateMatch ("lb", new TTPlayerModel { ObjectID = "amy" }, match => { });
+			FentazaSDK.Leaderboard.ShowView ("lb");
+
+			Assert.Equal (new[] { ("amy", "match1"), ("bob", "") }, rows.Select (r => (r.Match.Defender.ObjectID, r.Match.ObjectID ?? "")));
+		}
+
+		[Fact]
 		public void PurchaseFailsUnpaidAndCompletesPaidWithAnalytics ()
 		{
 			Program.Start ();

@@ -587,13 +587,15 @@ namespace Fentaza.Framework
 			}
 
 			/// <summary>
-			/// Either outcome detaches both handlers. On failure, the stored callback receives null
-			/// instead of a list.
+			/// Either outcome detaches both handlers. On success the matches go to the leaderboard
+			/// repository, which pairs them with score rows. On failure, the stored callback
+			/// receives null instead of a list.
 			/// </summary>
 			private static void OnRequestMatchSuccess(List<TTMatchModel> matches)
 			{
 				_instance.matchNotifSuccess.RemoveListener (OnRequestMatchSuccess);
 				_instance.matchNotifFail.RemoveListener (OnRequestMatchFail);
+				_instance.leaderboardRepo.AddMatches (matches);
 				
 				if(_instance._onGetMatchesComplete != null)
 					_instance._onGetMatchesComplete(matches);

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 namespace Fentaza.Framework
 {
 	/// <summary>
-	/// The current leaderboard and its scores, and the rows built from them for the view.
+	/// The current leaderboard, its scores and the player's matches, and the rows built from them for the view.
 	/// </summary>
 	public interface ITTLeaderboardRepositoryModel
 	{
@@ -12,6 +12,7 @@ namespace Fentaza.Framework
 
 		void SetLeaderboardInformation(TTLeaderboardModel leaderboard);
 		void AddScores(List<TTScoreModel> scores);
+		void AddMatches(List<TTMatchModel> matches);
 		List<UILeaderboardItemModel> GenerateScoreLeaderboardItems();
 		List<UILeaderboardItemModel> GenerateMatchmakingLeaderboardItems();
 	}
