@@ -50,12 +50,20 @@ namespace Host
 				case "gui": EngineDriver.QueueGuiClick(a[0]); EngineDriver.Frame(); break;
 				case "click": EngineDriver.QueueGuiClick(new Vector2(float.Parse(a[0], CultureInfo.InvariantCulture), float.Parse(a[1], CultureInfo.InvariantCulture))); EngineDriver.Frame(); break;
 				case "call": Call(a[0], a[1], a.Skip(2).ToArray()); EngineDriver.Frame(); break;
-				case "press": Find(a[0]).GetComponent<Button>().onClick.Invoke(); EngineDriver.Frame(); break;
+				case "press": Press(a[0]); EngineDriver.Frame(); break;
 				case "show": Show(Find(a[0]).transform, a[0], ""); break;
 				case "state": State(a[0]); break;
 				case "set": Set(a[0], string.Join(" ", a.Skip(1))); break;
 				default: throw new ArgumentException("unknown command " + verb);
 			}
+		}
+
+		/// <summary>Clicks the Button of an active object; an inactive one, which no user can click, is refused.</summary>
+		static void Press(string path)
+		{
+			var go = Find(path);
+			if (!go.activeInHierarchy) throw new ArgumentException(path + " is not active");
+			go.GetComponent<Button>().onClick.Invoke();
 		}
 
 		static List<string> Split(string line)
@@ -163,6 +171,9 @@ namespace Host
 					if (obj is GameObject go)
 						obj = go.GetComponents<Component>().First(c => Member(c.GetType(), parts[i]) != null);
 					var m = Member(obj?.GetType() ?? type, parts[i]) ?? throw new ArgumentException("no member " + parts[i]);
+					// Billing answers unpaid: only a test's own call may set the stand-in paid.
+					if (m.DeclaringType == typeof(Unibiller) && m.Name == nameof(Unibiller.StandInPaid))
+						throw new InvalidOperationException("Unibiller.StandInPaid is not for the host: purchases answer unpaid");
 					if (last)
 					{
 						if (m is FieldInfo f) f.SetValue(obj, Convert(value, f.FieldType));

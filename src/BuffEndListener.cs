@@ -1,6 +1,5 @@
 using UnityEngine;
 
-
 /// <summary>
 /// Links a buff effect to the condition on the listened object that ends it.
 /// </summary>

@@ -1,6 +1,5 @@
 using UnityEngine;
 
-
 /// <summary>
 /// Mirrors IBuffEndListener, but for the condition on the listened object that starts the effect.
 /// </summary>

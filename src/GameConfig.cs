@@ -203,7 +203,7 @@ public enum PlayerRecordType{
 }
 
 /// <summary>
-/// None is declared after the play states rather than first, so it is not 0; a default-initialized
+/// None is declared last, so it is the highest value rather than 0; a default-initialized
 /// GameStates field reads as Preparation.
 /// </summary>
 public enum GameStates {
@@ -220,8 +220,8 @@ public enum GameStates {
     PostBossFever,
     CinematicEndLevel,
     ExtendedLaunch,
-    None,
-    GameReady
+    GameReady,
+    None
 }
 
 public enum PlatformAssemblerMode{

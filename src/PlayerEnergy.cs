@@ -1,3 +1,5 @@
+using UnityEngine;
+
 /// <summary>
 /// The player's energy. Every change is announced through GameplayEventsManager with the energy
 /// fraction (0..1) before and after it.
@@ -23,7 +25,7 @@ public class PlayerEnergy {
 
 	void SetEnergy(float value) {
 		float before = CurrentEnergy / MaxEnergy;
-		CurrentEnergy = System.Math.Clamp(value, 0f, MaxEnergy);
+		CurrentEnergy = Mathf.Clamp(value, 0f, MaxEnergy);
 		GameplayEventsManager.OnPlayerEnergyChanged(before, CurrentEnergy / MaxEnergy);
 	}
 }

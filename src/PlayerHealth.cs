@@ -1,3 +1,5 @@
+using UnityEngine;
+
 /// <summary>
 /// The player's health. Every change is announced through GameplayEventsManager with the health
 /// fraction (0..1) before and after it.
@@ -30,7 +32,7 @@ public class PlayerHealth {
 
 	void SetHealth(float value) {
 		float before = CurrentHealth / MaxHealth;
-		CurrentHealth = System.Math.Clamp(value, 0f, MaxHealth);
+		CurrentHealth = Mathf.Clamp(value, 0f, MaxHealth);
 		GameplayEventsManager.OnPlayerHealthChanged(before, CurrentHealth / MaxHealth);
 	}
 }

@@ -5,7 +5,7 @@ namespace Host
 {
 	/// <summary>
 	/// Builds the objects of FreedomResultScene: the result controller with its priority window (ARC_01,
-	/// step 1), the tap-to-continue text and the step 2 window.
+	/// step 1, hidden), the tap-to-continue text and the step 2 window.
 	/// </summary>
 	public static class FreedomResultScene
 	{
@@ -26,6 +26,14 @@ namespace Host
 			step.ImgComplete.localScale = new Vector3(3f, 3f, 3f);
 			step.ImgFail = Rect("ImgFail", step.MainWindow);
 			step.LightSweep = Rect("LightSweep", step.MainWindow);
+			// Hidden, as ARC_01's InitHidePost leaves it: off to the right, flat, flash clear, stamps pushed back.
+			step.MainWindow.anchoredPosition3D = new Vector3(800f, 0f, 0f);
+			step.MainWindow.sizeDelta = new Vector2(600f, 50f);
+			step.DetailsWindow.sizeDelta = new Vector2(570f, 0f);
+			step.ImgFlash.color = step.HideColor;
+			step.ImgComplete.anchoredPosition3D = step.ImgFail.anchoredPosition3D = new Vector3(0f, -15f, -400f);
+			foreach (var part in new[] { step.ImgComplete, step.ImgFail, step.LightSweep, step.MainWindow })
+				part.gameObject.SetActive(false);
 		}
 
 		static RectTransform Rect(string name, Transform parent)

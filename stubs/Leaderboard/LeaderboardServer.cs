@@ -12,8 +12,8 @@ using System.Threading;
 /// <summary>
 /// Serves, under /api/player/leaderboards/{id}: GET (the leaderboard), GET /scores/global and
 /// POST /scores/facebook with {"friendsList": [player ids]} (scores, best first, at most "limit"),
-/// POST /scores with {"player", "value"} (keeps each player's best score). Unknown leaderboards
-/// answer 404. Leaderboards and player names come from the run (AddLeaderboard,
+/// POST /scores with {"player", "value"} (keeps each player's best score). Unknown leaderboards,
+/// and a path that names none, answer 404. Leaderboards and player names come from the run (AddLeaderboard,
 /// AddPlayer); AddScore stores a score as a submit would.
 /// </summary>
 public static class LeaderboardServer
@@ -91,7 +91,7 @@ public static class LeaderboardServer
 			Score old = board.Scores.FirstOrDefault(s => s.Player == playerId);
 			if (old == null)
 				board.Scores.Add(new Score { Id = "score" + (++nextScore), Player = playerId, Value = value });
-			else if (board.Sort < 0 ? value > old.Value : value < old.Value)
+			else if (Better(board, value, old.Value))
 				old.Value = value;
 			return true;
 		}
@@ -120,8 +120,8 @@ public static class LeaderboardServer
 	{
 		string[] parts = url.AbsolutePath.Trim('/').Split('/').Select(Uri.UnescapeDataString).ToArray();
 		status = 404;
-		if (!boards.TryGetValue(parts[3], out Board board))
-			return Message("Leaderboard " + parts[3] + " not found");
+		if (parts.Length < 4 || !boards.TryGetValue(parts[3], out Board board))
+			return Message("Leaderboard " + parts.ElementAtOrDefault(3) + " not found");
 		status = 200;
 		switch (string.Join("/", parts.Skip(4)) + " " + method)
 		{
@@ -138,6 +138,18 @@ public static class LeaderboardServer
 			default:
 				return new { _id = parts[3], name = board.Name, status = "active", enableMatchmaking = board.EnableMatchmaking, sort = board.Sort };
 		}
+	}
+
+	/// <summary>Whether score ranks above other on the leaderboard (false for an unknown leaderboard).</summary>
+	public static bool Beats(string leaderboardId, int score, int other)
+	{
+		lock (gate)
+			return boards.TryGetValue(leaderboardId, out Board board) && Better(board, score, other);
+	}
+
+	static bool Better(Board board, int value, int other)
+	{
+		return board.Sort < 0 ? value > other : value < other;
 	}
 
 	/// <summary>The scores best first, cut to the query's limit.</summary>

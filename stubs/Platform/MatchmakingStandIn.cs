@@ -1,4 +1,4 @@
-// Stand-in for the SDK platform's matchmaking server: matches kept in memory, decided against the defender's leaderboard score.
+// Stand-in for the SDK platform's matchmaking server: matches kept in memory, decided against the defender's leaderboard score in the board's order.
 using System.Collections.Generic;
 using System.Linq;
 using Fentaza.Framework;
@@ -8,8 +8,9 @@ namespace Fentaza.Platform
 {
 	/// <summary>
 	/// Creating a match starts playing it (the active match, in matchmaking). Submitting the
-	/// attacker's score reads the match leaderboard's global scores: beating the defender's score
-	/// (0 when absent) wins, otherwise the defender wins; either way the match ends. Only open
+	/// attacker's score reads the match leaderboard's global scores: a score that ranks above the
+	/// defender's in the leaderboard's order (or a defender with no score) wins, otherwise the defender
+	/// wins; either way the match ends. Only open
 	/// matches can be cancelled, only decided ones archived. Matches are found by ObjectID.
 	/// </summary>
 	public class MatchmakingStandIn
@@ -77,7 +78,7 @@ namespace Fentaza.Platform
 				getScores.Dispatch (new LeaderboardRequestModel (Matches [found]), scores => {
 					read = true;
 					TTScoreModel defender = scores.FirstOrDefault (s => s.Player != null && s.Player.ObjectID == found.Defender.ObjectID);
-					found.Winner = score > (defender != null ? defender.Score : 0) ? found.Attacker.ObjectID : found.Defender.ObjectID;
+					found.Winner = defender == null || LeaderboardServer.Beats (Matches [found], score, defender.Score) ? found.Attacker.ObjectID : found.Defender.ObjectID;
 					Debug.Log ("[Matchmaking] " + found.ObjectID + ": " + score + " against " + (defender != null ? defender.Score : 0) + ", winner " + found.Winner);
 				});
 			}
