@@ -1,3 +1,4 @@
+using System.Reflection;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -26,14 +27,8 @@ namespace Host
 			step.ImgComplete.localScale = new Vector3(3f, 3f, 3f);
 			step.ImgFail = Rect("ImgFail", step.MainWindow);
 			step.LightSweep = Rect("LightSweep", step.MainWindow);
-			// Hidden, as ARC_01's InitHidePost leaves it: off to the right, flat, flash clear, stamps pushed back.
-			step.MainWindow.anchoredPosition3D = new Vector3(800f, 0f, 0f);
-			step.MainWindow.sizeDelta = new Vector2(600f, 50f);
-			step.DetailsWindow.sizeDelta = new Vector2(570f, 0f);
-			step.ImgFlash.color = step.HideColor;
-			step.ImgComplete.anchoredPosition3D = step.ImgFail.anchoredPosition3D = new Vector3(0f, -15f, -400f);
-			foreach (var part in new[] { step.ImgComplete, step.ImgFail, step.LightSweep, step.MainWindow })
-				part.gameObject.SetActive(false);
+			// The scene holds the window hidden, as ARC_01's own InitHidePost leaves it.
+			typeof(ARC_01).GetMethod("InitHidePost", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(step, null);
 		}
 
 		static RectTransform Rect(string name, Transform parent)
