@@ -128,6 +128,7 @@ public class FreedomMenu : MonoBehaviour
 		mySequence.InsertCallback(5f, delegate
 		{
 			CharacterDialog.instance.HideWindow();
+			GalnorioEvent.OnTapToContinueE -= OnTappedAtSpikeEncouragement;
 		});
 	}
 

@@ -41,7 +41,7 @@ public class GalnorioExbBar : MonoBehaviour {
         // Example: level 3 with levelPercent 0.45 gives 345, and the bar shows 45%.
         float amount = ((float)MainExpArmor.level + (float)MainExpArmor.levelPercent) * 100;
 
-        int totalExp = (int)amount;
+        int totalExp = Mathf.RoundToInt(amount);
 
         OriginPercentage = totalExp;
         CurrentPercentage = totalExp;
@@ -60,7 +60,7 @@ public class GalnorioExbBar : MonoBehaviour {
     {
         float amount = ((float)exp.level + (float)exp.levelPercent) *100;
         TADebug.LogWarning(DebugFeature.UI, "Set EXP : " + amount);
-        AnimTo((int)amount);
+        AnimTo(Mathf.RoundToInt(amount));
     }
 
     void UpdateBarValue()
@@ -78,6 +78,9 @@ public class GalnorioExbBar : MonoBehaviour {
         // An unchanged target starts no animation, so OnDone is not called.
         if (TargetPercentage == CurrentPercentage)
             return;
+
+        // A fill still running from an earlier fuse stops here, so one fill steps the bar at a time.
+        StopAllCoroutines();
 
         if (TargetPercentage < CurrentPercentage)
         {

@@ -74,7 +74,7 @@ public class PlayerIOService : MonoBehaviour, IIOService
 
     private void ConnectIOService()
     {
-		    System.Random rand = new System.Random(743);
+		    System.Random rand = new System.Random();
 		    string tempPlayerID = "TAUser"+rand.Next(0, 1000000);
         string gameID = "YOUR_PLAYERIO_GAME_ID";
         PlayerIO.Connect(gameID, CONNECTION_TYPE_ADMIN, tempPlayerID, null, null, null, OnClientConnectSuccess, OnClientConnectError);
@@ -347,6 +347,10 @@ public class PlayerIOService : MonoBehaviour, IIOService
 
             client.BigDB.CreateObject("IAPSchedule", "IAPSchedule" + IAPScenario.index, dbObject, OnDatabaseCreateSuccess, OnDatabaseCreateFailed);
         }
+        else
+        {
+            OnDatabaseCreateFailed(new PlayerIOError(ErrorCode.NotYetConnected, "Connection to PlayerIO has yet to be established"));
+        }
     }
 
     public void RetrieveIAPSchedule(DateTime date)
@@ -606,7 +610,7 @@ public class PlayerIOService : MonoBehaviour, IIOService
         }
         else
         {
-            OnDatabaseDeleteFailed(new PlayerIOError(ErrorCode.NotYetConnected, "Connection to PlayerIO has yet to established"));
+            OnPlayerEquipDataDeleteFailed(new PlayerIOError(ErrorCode.NotYetConnected, "Connection to PlayerIO has yet to established"));
         }
     }
 
@@ -806,6 +810,14 @@ public class PlayerIOService : MonoBehaviour, IIOService
 
     public void Deinit ()
   {
+    // Init connects again and restarts the update loop.
+    StopAllCoroutines();
+    if (roomConnection != null)
+    {
+        roomConnection.OnMessage -= HandleMessage;
+        roomConnection.Disconnect();
+        roomConnection = null;
+    }
   }
 
   #endregion

@@ -89,7 +89,7 @@ public class ShootComboHandler : MonoBehaviour {
 			comboTextSeq.Insert(0f, ComboGlow.DOColor(ShowColor, 0.3f));
 
 			comboTextSeq.Insert(0f, txtComboPoint.rectTransform.DOScale(new Vector3(maxScale, maxScale, maxScale), 0.05f));
-			comboTextSeq.Insert(0f, txtComboPoint.rectTransform.DOScale(Vector3.one , 0.15f));
+			comboTextSeq.Insert(0.05f, txtComboPoint.rectTransform.DOScale(Vector3.one , 0.15f));
 
 			// The glow grows and fades in over 0 to 0.3 s, holds, then shrinks and fades out from
 			// 0.5 s to 0.8 s.
@@ -190,6 +190,9 @@ public class ShootComboHandler : MonoBehaviour {
 		isComboShowed = true;
 
 		ComboTimer.fillAmount = 1f;
+
+		// A shrink still running from the last combo end would disable the window when it completes.
+		DOTween.Kill(ComboBG.rectTransform);
 
 		// The window is activated when the scale-up tween starts, not before.
 		ComboBG.rectTransform.DOScale(Vector3.one, 0.3f).OnStart(delegate {

@@ -30,6 +30,7 @@ public class WholeFader : MonoBehaviour {
 	}
 
 	public void FadeWholeFader ( bool isIn, float time = 1f ){
+		mFader.AnimTime = time;
 		if( isIn ){
 			mFader.gameObject.SetActive(true);
 			mFader.ShowWindow();

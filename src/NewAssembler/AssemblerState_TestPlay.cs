@@ -18,6 +18,8 @@ namespace NewAssembler{
 		public Text energyText;
 
 		private System.Collections.Generic.List<string> allPlatforms;
+		/// <summary>The running rebuild, stopped when the next one starts so one loads the chain at a time.</summary>
+		private Coroutine rebuild;
 
 		// standard methods
 		public AssemblerState_TestPlay():base(){
@@ -33,7 +35,8 @@ namespace NewAssembler{
 
 			// The coroutine runs up to its first yield right away, so its movement disable comes
 			// before the enable below.
-			parent.StartCoroutine(ReinitializePlatforms ());
+			if (rebuild != null) parent.StopCoroutine(rebuild);
+			rebuild = parent.StartCoroutine(ReinitializePlatforms ());
             gameCamera.SetActive(true);
 
 			// Game
@@ -61,7 +64,8 @@ namespace NewAssembler{
 
 			// Runs on the manager, so the rebuild continues after this state exits, leaving the
 			// player frozen at (-50, 2, 0).
-			parent.StartCoroutine(ReinitializePlatforms ());
+			parent.StopCoroutine(rebuild);
+			rebuild = parent.StartCoroutine(ReinitializePlatforms ());
 			gameCamera.SetActive (false);
 		}
 

@@ -1,4 +1,4 @@
-// Stand-in for DOTween's DOTween class: creates sequences, kills by id and drives every running tween each frame.
+// Stand-in for DOTween's DOTween class: creates sequences, kills by id or target and drives every running tween each frame.
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -33,11 +33,11 @@ namespace DG.Tweening
 			return Register(new Sequence());
 		}
 
-		/// <summary>Kills the running tweens whose id equals id.</summary>
+		/// <summary>Kills the running tweens whose id equals id, or whose target is id.</summary>
 		public static void Kill(object id)
 		{
 			foreach (Tween t in tweens.ToArray())
-				if (t.active && Equals(t.id, id)) t.DoKill(false);
+				if (t.active && (Equals(t.id, id) || (t.Target != null && ReferenceEquals(t.Target, id)))) t.DoKill(false);
 		}
 
 		/// <summary>Adds a new tween to the running ones (autoplay).</summary>

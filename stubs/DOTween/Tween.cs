@@ -23,6 +23,9 @@ namespace DG.Tweening
 
 		internal abstract float Duration { get; }
 
+		/// <summary>The object this tween changes, matched by DOTween.Kill(target).</summary>
+		internal virtual object Target { get { return null; } }
+
 		/// <summary>True when the object this tween changes was destroyed.</summary>
 		internal virtual bool TargetLost { get { return false; } }
 

@@ -30,6 +30,8 @@ namespace DG.Tweening
 
 		internal override float Duration { get { return duration; } }
 
+		internal override object Target { get { return target; } }
+
 		internal override bool TargetLost { get { return target == null; } }
 
 		internal override void Startup()

@@ -12,9 +12,18 @@ namespace PlayerIOClient
 		{
 		}
 
+		bool connected = true;
+
+		/// <summary>A disconnected room answers nothing.</summary>
 		public void Send(string type)
 		{
-			OnMessage(this, PlayerIOServer.HandleMessage());
+			if (connected)
+				OnMessage(this, PlayerIOServer.HandleMessage());
+		}
+
+		public void Disconnect()
+		{
+			connected = false;
 		}
 	}
 }

@@ -42,6 +42,8 @@ namespace UnityEngine
 			return co;
 		}
 
+		public void StopCoroutine(Coroutine routine) { routine.Stop(); }
+
 		public void StopAllCoroutines() { foreach (Coroutine co in liveCoroutines.ToArray()) co.Stop(); }
 	}
 }

@@ -153,6 +153,22 @@ namespace Game.Tests.Armory
 			Assert.Equal((100, "0%"), (Get<GalnorioExbBar>("Armory/ArmorUpgrade/ExpBar").CurrentPercentage, Text("Armory/ArmorUpgrade/ExpBar/txtHandleExp")));
 		}
 
+		/// <summary>A second fuse during the fill goes on at one point a frame, not two.</summary>
+		[Fact]
+		public void ASecondFuseDuringTheFillKeepsOneFillRunning()
+		{
+			Load();
+			PlayerProgress.Instance.Inventory.AddInventory(2, false, 1, 0f);
+			Armory.OnTabArmorUpgrade();
+			Press("Armory/ListParent/Child1");
+			EngineDriver.Run(0.1f);
+			Press("Armory/ListParent/Child2");
+			var bar = Get<GalnorioExbBar>("Armory/ArmorUpgrade/ExpBar");
+			int before = bar.CurrentPercentage;
+			EngineDriver.Run(0.5f);
+			Assert.InRange(bar.CurrentPercentage - before, 25, 32);
+		}
+
 		[Fact]
 		public void PagesFillTheirSlotsAndDragEndSnapsToTheNearest()
 		{

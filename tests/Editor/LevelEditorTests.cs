@@ -130,6 +130,21 @@ namespace Game.Tests.Editor
 		}
 
 		[Fact]
+		public void StopDuringTheRebuildLoadsTheChainOnce()
+		{
+			Host.Program.Start("EditorLevelTester");
+			Press("Assembler/mainMenuWindow/testerButton");
+			PressItem("Platform-Flat");
+			Press("Assembler/itemListWindow/loadItemButton");
+			Press("Assembler/itemListWindow/loadItemButton");
+			Press("Assembler/browseTestWindow/playStopButton");
+			EngineDriver.Run(0.1f);
+			Press("Assembler/testPlayWindow/stopButton");
+			EngineDriver.Run(2f);
+			Assert.Equal(new[] { 0f, 30f }, Manager().platforms.Select(p => p.transform.position.x));
+		}
+
+		[Fact]
 		public void LeavingTheSceneMidStateLeavesNoHandlerBehind()
 		{
 			OpenAssembling();

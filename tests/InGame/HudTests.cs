@@ -31,6 +31,15 @@ namespace Game.Tests.InGame
 			EngineDriver.Run(2f);
 			Assert.False(combo.ComboText.gameObject.activeSelf);
 
+			// A hit 0.1 s after a combo ends keeps the window open for the new combo.
+			GameplayEventsManager.OnGameComboChanged(2);
+			EngineDriver.Run(0.4f);
+			GameplayEventsManager.OnGameComboEnded(2);
+			EngineDriver.Run(0.1f);
+			GameplayEventsManager.OnGameComboChanged(1);
+			EngineDriver.Run(0.4f);
+			Assert.True(combo.ComboBG.gameObject.activeSelf);
+
 			// A boss hides a running combo.
 			GameplayEventsManager.OnGameComboChanged(3);
 			GameManager.Instance.SetState(GameStates.Boss);

@@ -44,6 +44,20 @@ namespace Game.Tests.Online
 			EngineDriver.Frame();
 			Assert.Equal(new[] { "True Connection Success" }, init);
 			Assert.InRange(time.Value, DateTime.UtcNow.AddMinutes(-1), DateTime.UtcNow.AddSeconds(1));
+
+			// Deinit leaves the room; Init joins again.
+			string failed = null;
+			io.onTimeRequestFailedE += m => failed = m;
+			io.Deinit();
+			time = null;
+			io.RequestServerTime();
+			EngineDriver.Frame();
+			Assert.Equal((null, "Belum ada Room"), (time, failed));
+			io.Init();
+			EngineDriver.Frame();
+			io.RequestServerTime();
+			EngineDriver.Frame();
+			Assert.NotNull(time);
 			Assert.Empty(EngineDriver.Errors);
 		}
 

@@ -27,6 +27,19 @@ namespace Game.Tests.Shared
 			Assert.Single(Object.FindObjectsOfType<AudioManager>());
 		}
 
+		/// <summary>Unity sends OnLevelWasLoaded in no set order: the new copy's handler may run first.</summary>
+		[Fact]
+		public void TheNewCopysHandlerRunningFirstLeavesThePersistentObject()
+		{
+			Program.Start("FreedomMain");
+			Essentials first = Object.FindObjectOfType<Essentials>();
+			EngineDriver.Frame();
+			DestroyDuplicates copy = new GameObject("Essentials").AddComponent<DestroyDuplicates>();
+			typeof(DestroyDuplicates).GetMethod("OnLevelWasLoaded", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(copy, new object[] { 1 });
+			Assert.True(first);
+			Assert.Same(first.transform, AudioManager.Instance.transform.parent);
+		}
+
 		/// <summary>A scene object named as the prefab, or as its clone, counts as already spawned; another name does not.</summary>
 		[Theory]
 		[InlineData("AudioManager", false)]

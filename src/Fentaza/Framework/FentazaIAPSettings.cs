@@ -49,16 +49,16 @@ namespace Fentaza.Framework
 		}
 
 		/// <summary>
-		/// Returns true only when exactly one record's IAPid matches, ignoring case.
+		/// Returns true only when exactly one record's IAPid matches, ignoring case; IAPkey is its key.
 		/// </summary>
-		public static bool TryGetIAPkey(string IAPid) {
+		public static bool TryGetIAPkey(string IAPid, out string IAPkey) {
 			try
 			{
-				IAPid = Instance._fentazaIAPs.Single(item => item.IAPid.Equals(IAPid, System.StringComparison.CurrentCultureIgnoreCase)).IAPkey;
+				IAPkey = Instance._fentazaIAPs.Single(item => item.IAPid.Equals(IAPid, System.StringComparison.CurrentCultureIgnoreCase)).IAPkey;
 			}
 			catch 
 			{
-				IAPid = string.Empty;
+				IAPkey = string.Empty;
 				return false;
 			}
 			return true;

@@ -169,6 +169,7 @@ namespace Fentaza.Framework
 		void RemoveCoreListener()
 		{
 			_instance.fentazaSDKconfig.onViewShowStateChangedEvent -= OnViewStateChanged;
+			_instance.fentazaSDKconfig.onInitCompleteEvent -= OnInitCompleted;
 		}
 
 		void OnViewStateChanged(bool isFentazaViewShown)

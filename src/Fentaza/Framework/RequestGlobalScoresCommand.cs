@@ -89,6 +89,7 @@ namespace Fentaza.Framework
 
 		private void OnError(string errorMessage) {
 			Fail ();
+			Release ();
 		}
 
 		/// <summary>

@@ -85,6 +85,7 @@ namespace Fentaza.Framework
 
 		private void OnError(string errorMessage) {
 			Fail ();
+			Release ();
 		}
 
 		/// <summary>

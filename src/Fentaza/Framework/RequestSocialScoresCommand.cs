@@ -112,6 +112,7 @@ namespace Fentaza.Framework
 		
 		private void OnError(string errorMessage) {
 			Fail ();
+			Release ();
 		}
 
 		public override void Fail ()
