@@ -194,17 +194,17 @@ public class ARC_01 : FSMState
 
 	public override void OnEnter ()
 	{
-		GalnorioEvent.OnTapToContinueE += HandleonShortTapE;
+		GalnorioEvent.OnTapToContinueE += HandleOnTapToContinueE;
 		ShowPriorityWindow();
 	}
 	public override void OnExit ()
 	{
-		GalnorioEvent.OnTapToContinueE -= HandleonShortTapE;
+		GalnorioEvent.OnTapToContinueE -= HandleOnTapToContinueE;
 	}
 	/// <summary>
 	/// A tap finishes a running show or hide. Otherwise it starts the hide.
 	/// </summary>
-	void HandleonShortTapE()
+	void HandleOnTapToContinueE()
 	{
 		if(isShowingSeq)
 		{

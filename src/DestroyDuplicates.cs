@@ -5,7 +5,7 @@ using UnityEngine;
 /// </summary>
 public class DestroyDuplicates : MonoBehaviour
 {
-    private DestroyDuplicates tempDestroyDuplicates;
+    private DestroyDuplicates other;
     private int awakeFrame;
 
     private void Awake()
@@ -21,15 +21,15 @@ public class DestroyDuplicates : MonoBehaviour
     /// </summary>
     private void OnLevelWasLoaded(int level)
     {
-        DestroyDuplicates[] tempDestroyDuplicatesArray = FindObjectsOfType(typeof(DestroyDuplicates)) as DestroyDuplicates[];
-        for (int i = 0; i < tempDestroyDuplicatesArray.Length; i++)
+        DestroyDuplicates[] allInstances = FindObjectsOfType(typeof(DestroyDuplicates)) as DestroyDuplicates[];
+        for (int i = 0; i < allInstances.Length; i++)
         {
-            tempDestroyDuplicates = tempDestroyDuplicatesArray[i];
-            if (gameObject.name == tempDestroyDuplicates.name + "(Clone)" || gameObject.name == tempDestroyDuplicates.name)
+            other = allInstances[i];
+            if (gameObject.name == other.name + "(Clone)" || gameObject.name == other.name)
             {
-                if (gameObject != tempDestroyDuplicates.gameObject && tempDestroyDuplicates.awakeFrame >= awakeFrame)
+                if (gameObject != other.gameObject && other.awakeFrame >= awakeFrame)
                 {
-                    DestroyImmediate(tempDestroyDuplicates.gameObject);
+                    DestroyImmediate(other.gameObject);
                     return;
                 }
             }

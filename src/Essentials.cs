@@ -27,17 +27,17 @@ public class Essentials : MonoBehaviour
 
             // Instantiate appends "(Clone)", so a copy spawned in an earlier scene still counts as
             // present and is not created twice.
-            string name = objectsToLoad[i].name;
+            string prefabName = objectsToLoad[i].name;
 
-            string nameClone = name + "(Clone)";
+            string cloneName = prefabName + "(Clone)";
 
             for (int f = 0; f < sceneObjects.Length; f++)
             {
                 if (sceneObjects[f] != null && objectsToLoad[i] != null)
                 {
-                    string sceneName = sceneObjects[f].name;
+                    string objectName = sceneObjects[f].name;
 
-                    if (sceneName == name || sceneName == nameClone)
+                    if (objectName == prefabName || objectName == cloneName)
                     {
                         found = true;
                         break;
@@ -47,9 +47,9 @@ public class Essentials : MonoBehaviour
 
             if (!found)
             {
-                GameObject temp = Instantiate(objectsToLoad[i]);
-                DontDestroyOnLoad(temp);
-                temp.transform.SetParent(t);
+                GameObject spawned = Instantiate(objectsToLoad[i]);
+                DontDestroyOnLoad(spawned);
+                spawned.transform.SetParent(t);
             }
         }
 

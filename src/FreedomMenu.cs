@@ -95,14 +95,14 @@ public class FreedomMenu : MonoBehaviour
 	private void OnLevelWasLoaded(int level)
 	{
 		Sequence mySequence = DOTween.Sequence();
-		mySequence.InsertCallback(3f, IsSpikeEncouragement);
+		mySequence.InsertCallback(3f, CheckSpikeEncouragement);
 	}
 
-	void IsSpikeEncouragement()
+	void CheckSpikeEncouragement()
 	{
 		// Shown only outside tutorials, below level 6, with no dialog, scene load, unclaimed daily
 		// reward or starting news pending, and only on the main view.
-		bool b = (TutorialManager.Instance.activeTutorial == TutorialLevels.TUT_NONE &&
+		bool canShowEncouragement = (TutorialManager.Instance.activeTutorial == TutorialLevels.TUT_NONE &&
 		          PlayerProgress.Instance.Player.PlayerLevel.Level < 6 && 
 		          !FreedomShopDialog.Instance.isWindowShowed &&
 		          !FreedomDialog.Instance.isWindowShowed &&
@@ -110,8 +110,8 @@ public class FreedomMenu : MonoBehaviour
 		          !ui_dailyReward.iwWaitClaim &&
 		          ui_state == UI_STATE.MAIN &&
 		          !StartingNews_Controller.Instance.isHaveNews);
-		DebugLog("IsSpikeEncouragement " + b);
-		if (b)
+		DebugLog("IsSpikeEncouragement " + canShowEncouragement);
+		if (canShowEncouragement)
 		{
 			ShowSpikeEncouragement();
 		}
@@ -335,8 +335,8 @@ public class FreedomMenu : MonoBehaviour
 			}
 			else
 			{
-				bool techboost = PlayerProgress.Instance.Game.UnlockedFeatureAccess[(int)GameParameters.GameFeatures.TECH_BOOST];
-				if (techboost)
+				bool isTechBoostUnlocked = PlayerProgress.Instance.Game.UnlockedFeatureAccess[(int)GameParameters.GameFeatures.TECH_BOOST];
+				if (isTechBoostUnlocked)
 				{
 					OnTechBoost();
 				}
@@ -481,7 +481,7 @@ public class FreedomMenu : MonoBehaviour
 		SceneManager.Instance.GoToScene(TargetScenes.FreedomArmory);
 	}
 
-	public void OnShop(int TargetTabs = 0)
+	public void OnShop(int targetTab = 0)
 	{
 		DebugLog("OnShop");
 		HideMainMenu();
@@ -496,10 +496,10 @@ public class FreedomMenu : MonoBehaviour
 		ShopWindow.ShowWindow(0, 0.3f);
 		ui_state = UI_STATE.POP_WINDOW;
 		// Tab selection runs after ShowWindow.
-		ShopWindow.UpdateView(TargetTabs);
+		ShopWindow.UpdateView(targetTab);
 	}
 
-	public void OnDatabase(int TargetTabs = 0)
+	public void OnDatabase(int targetTab = 0)
 	{
 		PlayerEventsManager.OnUIButtonClicked(UIButtonState.DATABASE);
 		DebugLog("OnDatabase");
@@ -508,7 +508,7 @@ public class FreedomMenu : MonoBehaviour
 		DatabaseWindow.gameObject.SetActive(true);
 		DatabaseWindow.ShowWindow(0, 0.3f);
 		ui_state = UI_STATE.POP_WINDOW;
-		DatabaseWindow.UpdateView(TargetTabs);
+		DatabaseWindow.UpdateView(targetTab);
 	}
 
 	public void OnSideMenu_Rankings()

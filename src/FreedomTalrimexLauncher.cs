@@ -31,14 +31,14 @@ public class FreedomTalrimexLauncher : MonoBehaviour
 
 	public void LaunchTalrimex()
 	{
-		StartCoroutine(InitateLaunch());
+		StartCoroutine(InitiateLaunch());
 	}
 
 	/// <summary>
 	/// All three triggers are reset before Launching is set, so a trigger left queued cannot fire
 	/// after it.
 	/// </summary>
-	IEnumerator InitateLaunch()
+	IEnumerator InitiateLaunch()
 	{
 		isLaunching = true;
 		TADebug.LogWarning(DebugFeature.GAMEPLAY, "LUNCH!!");

@@ -204,28 +204,28 @@ public class GalnorioArmoryController : MonoBehaviour
         {
             if (i >= ChildList.Count)
             {
-                GenerateSLot(i);
+                GenerateSlot(i);
             }
         }
 
         RefreshInventory();
     }
 
-    void GenerateSLot(int index)
+    void GenerateSlot(int index)
     {
         GameObject tempChild;
-        tempChild = Instantiate(ChildPrefab) as GameObject;
+        tempChild = Instantiate(ChildPrefab);
         tempChild.transform.SetParent(ListParent.transform);
         tempChild.GetComponent<RectTransform>().localScale = Vector3.one;
         tempChild.GetComponent<RectTransform>().anchoredPosition3D = Vector3.zero;
         tempChild.GetComponent<RectTransform>().localRotation = Quaternion.Euler(Vector3.zero);
-        GalnorioInventoryChild tInv = tempChild.GetComponent<GalnorioInventoryChild>();
-        ChildList.Add(tInv);
+        GalnorioInventoryChild inventoryChild = tempChild.GetComponent<GalnorioInventoryChild>();
+        ChildList.Add(inventoryChild);
         tempChild.name = "Child" + index;
 
-        // The lambda reads tInv.ItemInventoryIndex at click time, so it uses whatever index
+        // The lambda reads inventoryChild.ItemInventoryIndex at click time, so it uses whatever index
         // SetChild last gave the child.
-        tempChild.GetComponent<Button>().onClick.AddListener(() => OnChildClick(tInv.ItemInventoryIndex));
+        tempChild.GetComponent<Button>().onClick.AddListener(() => OnChildClick(inventoryChild.ItemInventoryIndex));
     }
 
     public void RefreshInventory()

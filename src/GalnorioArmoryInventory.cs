@@ -45,11 +45,11 @@ public class GalnorioArmoryInventory : MonoBehaviour
 
         if (ChildCount > 1)
         {
-            float divide = 1f / ((float)ChildCount - 1f);
+            float step = 1f / (ChildCount - 1f);
 
             for (int i = 0; i < ChildCount; i++)
             {
-                points.Add(i * divide);
+                points.Add(i * step);
             }
         }
         else
@@ -75,20 +75,20 @@ public class GalnorioArmoryInventory : MonoBehaviour
         MoveTo(points[index]);
     }
 
-    private int FindNearest(float f, List<float> array)
+    private int FindNearest(float position, List<float> snapPoints)
     {
         float distance = Mathf.Infinity;
-        int output = 0;
-        for (int index = 0; index < array.Count; index++)
+        int nearestIndex = 0;
+        for (int index = 0; index < snapPoints.Count; index++)
         {
             // The strict comparison means a tie between two points picks the lower index.
-            if (Mathf.Abs(array[index] - f) < distance)
+            if (Mathf.Abs(snapPoints[index] - position) < distance)
             {
-                distance = Mathf.Abs(array[index] - f);
-                output = index;
+                distance = Mathf.Abs(snapPoints[index] - position);
+                nearestIndex = index;
             }
         }
-        return output;
+        return nearestIndex;
     }
 
     void MoveTo(float TargetX)

@@ -59,10 +59,10 @@ public class GalnorioCore : MonoBehaviour
         tChild.GetComponent<RectTransform>().anchoredPosition3D = Vector3.zero;
         tChild.GetComponent<RectTransform>().localRotation = Quaternion.Euler(Vector3.zero);
 
-        GalnorioCoreChild tInv = tChild.GetComponent<GalnorioCoreChild>();
-        tInv.SetUpData(i, this, PUSprites[i]);
+        GalnorioCoreChild coreChild = tChild.GetComponent<GalnorioCoreChild>();
+        coreChild.SetUpData(i, this, PUSprites[i]);
 
-        ChildList.Add(tInv);
+        ChildList.Add(coreChild);
     }
 
     public void OnItemSelected(int index)
@@ -113,11 +113,11 @@ public class GalnorioCore : MonoBehaviour
         }
     }
 
-    public string GetTotalValue(PlayerUpgradeInfo upgradeIndo)
+    public string GetTotalValue(PlayerUpgradeInfo upgradeInfo)
     {
-        float baseValue = upgradeIndo.baseValue;
-        float level = (float)upgradeIndo.upgradeLevel;
-        float growthValue = upgradeIndo.growthValue;
+        float baseValue = upgradeInfo.baseValue;
+        float level = upgradeInfo.upgradeLevel;
+        float growthValue = upgradeInfo.growthValue;
 
         // Example: base 5, level 3, growth 2 gives "11".
         return (baseValue + (level * growthValue)).ToString();

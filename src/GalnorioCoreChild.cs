@@ -24,7 +24,7 @@ public class GalnorioCoreChild : MonoBehaviour
         txtCurrentLevel.text = "Lv " + PlayerProgress.Instance.Player.UpgradeLevels[ChildIndex];
     }
 
-    public void SetUpData(int index, GalnorioCore parent, Sprite targetSpriite)
+    public void SetUpData(int index, GalnorioCore parent, Sprite iconSprite)
     {
         mParent = parent;
         ChildIndex = index;
@@ -34,7 +34,7 @@ public class GalnorioCoreChild : MonoBehaviour
 
         txtName.text = UpgradeManager.Instance.upgradeItems[ChildIndex].upgradeName;
 
-        IconImage.sprite = targetSpriite;
+        IconImage.sprite = iconSprite;
     }
 
     public void OnItemSelected()

@@ -15,7 +15,7 @@ public static class GalnorioEvent
 	public static event Action OnRigGacha_BaseE;
 	public static event Action OnRigGacha_SacE;
 	public static event Action<int, ArmorInventoryItem, ArmorInventoryItem> OnFusionAnimateE;
-	public static event Action<int, ArmorInventoryItem, ArmorInventoryItem> OnPromoteAnimeteE;
+	public static event Action<int, ArmorInventoryItem, ArmorInventoryItem> OnPromoteAnimateE;
 	public static event Action<ArmorInventoryItem> OnAfterGachaAnimationE;
 	public static event Action<ArmorInventoryItem, ArmorInventoryItem> OnAfterUpgradeAnimationE;
 	public static event Action<int> OnChangeArmorAfterUpgradeE;
@@ -40,7 +40,7 @@ public static class GalnorioEvent
 	public static void RigGacha_Base() { if (OnRigGacha_BaseE != null) OnRigGacha_BaseE(); }
 	public static void RigGacha_Sac() { if (OnRigGacha_SacE != null) OnRigGacha_SacE(); }
 	public static void FusionAnimate(int index, ArmorInventoryItem before, ArmorInventoryItem after) { if (OnFusionAnimateE != null) OnFusionAnimateE(index, before, after); }
-	public static void PromoteAnimete(int index, ArmorInventoryItem before, ArmorInventoryItem after) { if (OnPromoteAnimeteE != null) OnPromoteAnimeteE(index, before, after); }
+	public static void PromoteAnimate(int index, ArmorInventoryItem before, ArmorInventoryItem after) { if (OnPromoteAnimateE != null) OnPromoteAnimateE(index, before, after); }
 	/// <summary>The reveal reached the status: the gacha animation ended (raises OnAfterGachaAnimationE).</summary>
 	public static void ShowStatusAfterGacha(ArmorInventoryItem item) { if (OnAfterGachaAnimationE != null) OnAfterGachaAnimationE(item); }
 	public static void AfterUpgradeAnimation(ArmorInventoryItem before, ArmorInventoryItem after) { if (OnAfterUpgradeAnimationE != null) OnAfterUpgradeAnimationE(before, after); }

@@ -13,7 +13,7 @@ public delegate void PersistentDeleteCompleteHandler(bool isSuccess);
 /// </summary>
 public interface IPersistentDataService{
 
-	event PersistentUploadCompleteHandler onPersistentUploadEompleteE;
+	event PersistentUploadCompleteHandler onPersistentUploadCompleteE;
 	event PersistentDownloadCompleteHandler onPersistentDownloadCompleteE;
 	event PersistentDeleteCompleteHandler onPersistentDeleteCompleteE;
 

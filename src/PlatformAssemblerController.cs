@@ -187,13 +187,13 @@ public class PlatformAssemblerController : MonoBehaviour
 
     void AssignItemsToList(ref List<string> theList, string path, string extension) {
         theList = new List<string>();
-        DirectoryInfo levelDirectoryPath = new DirectoryInfo(path);
+        DirectoryInfo directory = new DirectoryInfo(path);
         // Non-recursive. The path is relative to the working directory and throws if the folder is
         // missing. The extension match is case-sensitive.
-        FileInfo[] pfInfo = levelDirectoryPath.GetFiles();
-        for(int i = 0; i < pfInfo.Length; i++) {
-            if(pfInfo[i].Extension == "." + extension) {
-                theList.Add(pfInfo[i].Name);
+        FileInfo[] files = directory.GetFiles();
+        for(int i = 0; i < files.Length; i++) {
+            if(files[i].Extension == "." + extension) {
+                theList.Add(files[i].Name);
             }
         }
     }
@@ -245,7 +245,7 @@ public class PlatformAssemblerController : MonoBehaviour
         
         for(int i=0; i<3; i++) {
             if(GUI.Button(addRects[i], "Add")) {
-                string platformName = string.Empty;
+                string prefabName = string.Empty;
                 string path = platformPath;
 
                 switch(i) {
@@ -253,50 +253,50 @@ public class PlatformAssemblerController : MonoBehaviour
                         // The label is turned back into its number, padded to two digits (7
                         // becomes "07"). Only prefabs whose middle part is "00" are found.
                         // Enum.Parse throws on a label that is not a name.
-                        platformName = "PlatformBase-00-" + ((int)System.Enum.Parse(typeof(PlatformNames), selectedLabel[i + 1])).ToString().PadLeft(2, '0');
+                        prefabName = "PlatformBase-00-" + ((int)System.Enum.Parse(typeof(PlatformNames), selectedLabel[i + 1])).ToString().PadLeft(2, '0');
                         path = platformPath;
                         break;
                     case 1:
-                        platformName = "Enemy-00-" + ((int)System.Enum.Parse(typeof(EnemyTypes), selectedLabel[i + 1])).ToString().PadLeft(2, '0');
+                        prefabName = "Enemy-00-" + ((int)System.Enum.Parse(typeof(EnemyTypes), selectedLabel[i + 1])).ToString().PadLeft(2, '0');
                         path = enemyPath;
                         break;
                     case 2:
-                        platformName = "Gear-" + ((int)System.Enum.Parse(typeof(CollectibleType), selectedLabel[i + 1])).ToString().PadLeft(2, '0');
+                        prefabName = "Gear-" + ((int)System.Enum.Parse(typeof(CollectibleType), selectedLabel[i + 1])).ToString().PadLeft(2, '0');
                         path = collectiblePath;
                         break;
                     case 3:
-                        platformName = selectedLabel[i + 1].Substring(0, selectedLabel[i + 1].Length - ".prefab".Length);
+                        prefabName = selectedLabel[i + 1].Substring(0, selectedLabel[i + 1].Length - ".prefab".Length);
                         path = obstaclePath;
                         break;
                 }
-                TADebug.Log(DebugFeature.GAMEPLAY, path + "/" + platformName);
+                TADebug.Log(DebugFeature.GAMEPLAY, path + "/" + prefabName);
                 // Spawns at (10, 10, 0) inside Resources/path. This throws if no section has been
                 // activated, because thePlatform is null.
-                GameObject platformObject = (GameObject)Instantiate(Resources.Load(path + "/" + platformName), new Vector3(10, 10, 0), Quaternion.identity);
-                platformObject.transform.parent = thePlatform.transform;
+                GameObject addedObject = (GameObject)Instantiate(Resources.Load(path + "/" + prefabName), new Vector3(10, 10, 0), Quaternion.identity);
+                addedObject.transform.parent = thePlatform.transform;
                 switch(i) {
                     case 0:
-                        platforms.Add(platformObject);
+                        platforms.Add(addedObject);
                         break;
                     case 1:
-                        Vector3 newEnemyRotation = platformObject.transform.rotation.eulerAngles;
+                        Vector3 newEnemyRotation = addedObject.transform.rotation.eulerAngles;
                         // Only yaw is forced; x and z rotation keep their prefab values.
                         newEnemyRotation.y = -90;
-                        platformObject.transform.rotation = Quaternion.Euler(newEnemyRotation);
-                        enemies.Add(platformObject);
+                        addedObject.transform.rotation = Quaternion.Euler(newEnemyRotation);
+                        enemies.Add(addedObject);
                         break;
                     case 2:
-                        collectibles.Add(platformObject);
+                        collectibles.Add(addedObject);
                         break;
                     case 3:
-                        obstacles.Add(platformObject);
+                        obstacles.Add(addedObject);
                         break;
                 }
                 lastClickedIndex = i;
                 // Points at the object just added, which is the last entry.
                 selectedIndex[i] = spawnedObjects[i].Count - 1;
 
-                iTween.MoveTo(gameCamera, iTween.Hash("x", platformObject.transform.position.x, "y", platformObject.transform.position.y, "time", 0.5f));
+                iTween.MoveTo(gameCamera, iTween.Hash("x", addedObject.transform.position.x, "y", addedObject.transform.position.y, "time", 0.5f));
             }
         }
 

@@ -125,9 +125,9 @@ public class PlayerIOService : MonoBehaviour, IIOService
         FinishedInitialize(false, error.Message);
     }
 
-    void HandleMessage(object sender, PlayerIOClient.Message m)
+    void HandleMessage(object sender, PlayerIOClient.Message message)
     {
-        messages.Add(m);
+        messages.Add(message);
     }
 
     private void StartConnectionCountdown()
@@ -229,9 +229,9 @@ public class PlayerIOService : MonoBehaviour, IIOService
 
     DailyMissionScenario ParseDailyMission(DatabaseObject DBObject, int missionAmount)
     {
-        List<MissionScenario> currMission = ParseListOfMissionScenario(DBObject, missionAmount);
+        List<MissionScenario> missions = ParseListOfMissionScenario(DBObject, missionAmount);
 
-        DailyMissionScenario mission = new DailyMissionScenario(DBObject.GetInt(DailyMissionScenario.INDEX), DBObject.GetDateTime(DailyMissionScenario.START_TIME).ToString("yyyy/MM/dd HH:mm:ss"), DBObject.GetDateTime(DailyMissionScenario.END_TIME).ToString("yyyy/MM/dd HH:mm:ss"), DBObject.GetString(DailyMissionScenario.KEYWORD), currMission);
+        DailyMissionScenario mission = new DailyMissionScenario(DBObject.GetInt(DailyMissionScenario.INDEX), DBObject.GetDateTime(DailyMissionScenario.START_TIME).ToString("yyyy/MM/dd HH:mm:ss"), DBObject.GetDateTime(DailyMissionScenario.END_TIME).ToString("yyyy/MM/dd HH:mm:ss"), DBObject.GetString(DailyMissionScenario.KEYWORD), missions);
         return mission;
     }
 
@@ -325,27 +325,27 @@ public class PlayerIOService : MonoBehaviour, IIOService
 
     EventMissionScenario ParseRetrievedEventMission(DatabaseObject DBObject, int missionAmount)
     {
-        List<MissionScenario> currMission = ParseListOfMissionScenario(DBObject, missionAmount);
+        List<MissionScenario> missions = ParseListOfMissionScenario(DBObject, missionAmount);
 
         EventMissionScenario eventMission = new EventMissionScenario(DBObject.GetInt(DailyMissionScenario.INDEX), DBObject.GetDateTime(DailyMissionScenario.START_TIME).ToString("yyyy/MM/dd HH:mm:ss"), 
-	        DBObject.GetDateTime(DailyMissionScenario.END_TIME).ToString("yyyy/MM/dd HH:mm:ss"), DBObject.GetString(DailyMissionScenario.KEYWORD), currMission,
+	        DBObject.GetDateTime(DailyMissionScenario.END_TIME).ToString("yyyy/MM/dd HH:mm:ss"), DBObject.GetString(DailyMissionScenario.KEYWORD), missions,
 	        DBObject.GetString(EventMissionScenario.TITLE), DBObject.GetString(EventMissionScenario.SUB_TITLE), DBObject.GetString(EventMissionScenario.DESCRIPTION), DBObject.GetString(EventMissionScenario.IMAGE_URL), DBObject.GetString(EventMissionScenario.COUNTER_TEXT));
         return eventMission;
     }
     #endregion
 
     #region IAP Schedule Methods
-    public void CreateIAPSchedule(IAPScenario IAPScenario)
+    public void CreateIAPSchedule(IAPScenario iapScenario)
     {
         if (client != null)
         {
             DatabaseObject dbObject = new DatabaseObject();
-            dbObject.Set("index", IAPScenario.index);
-            dbObject.Set("startTime", DateTime.Parse(IAPScenario.startTime));
-            dbObject.Set("endTime", DateTime.Parse(IAPScenario.endTime));
-            dbObject.Set("activeIAP", JsonMapper.ToJson(IAPScenario.activeIAP));
+            dbObject.Set("index", iapScenario.index);
+            dbObject.Set("startTime", DateTime.Parse(iapScenario.startTime));
+            dbObject.Set("endTime", DateTime.Parse(iapScenario.endTime));
+            dbObject.Set("activeIAP", JsonMapper.ToJson(iapScenario.activeIAP));
 
-            client.BigDB.CreateObject("IAPSchedule", "IAPSchedule" + IAPScenario.index, dbObject, OnDatabaseCreateSuccess, OnDatabaseCreateFailed);
+            client.BigDB.CreateObject("IAPSchedule", "IAPSchedule" + iapScenario.index, dbObject, OnDatabaseCreateSuccess, OnDatabaseCreateFailed);
         }
         else
         {

@@ -160,17 +160,17 @@ public class ShootComboHandler : MonoBehaviour {
 		
 		comboTextSeq = DOTween.Sequence();
 
-		Tween moveTween = ComboText.rectTransform.DOScale(Vector3.one, 0.3f);
+		Tween scaleInTween = ComboText.rectTransform.DOScale(Vector3.one, 0.3f);
 		Tween fadeInTween = ComboText.DOColor(ShowColor, 0.3f);
-		Tween cuemTween = ComboText.rectTransform.DOScale(Vector3.zero, 0.3f);
+		Tween scaleOutTween = ComboText.rectTransform.DOScale(Vector3.zero, 0.3f);
 		Tween fadeOutTween = ComboText.DOColor(HideColor, 0.3f);
 		
-		comboTextSeq.Insert(0f, moveTween);
+		comboTextSeq.Insert(0f, scaleInTween);
 		comboTextSeq.Insert(0f, fadeInTween);
 		
 		// The banner scales up from 0.5 and fades in over 0.3 s, holds, then shrinks and fades out
 		// from 2 s to 2.3 s.
-		comboTextSeq.Insert(2f, cuemTween);
+		comboTextSeq.Insert(2f, scaleOutTween);
 		comboTextSeq.Insert(2f, fadeOutTween);
 		
 		comboTextSeq.OnComplete(OnHideComboTextImage);

@@ -85,16 +85,16 @@ public class TalrimexGachaAnimator : MonoBehaviour {
 	void EnableSkip()
 	{
 		tapToContinue.SetActive(true);
-		GalnorioEvent.OnTapToContinueE += HandleonShortTapE;
+		GalnorioEvent.OnTapToContinueE += HandleOnTapToContinueE;
 	}
 
 	void DisableSkip()
 	{
 		tapToContinue.SetActive(false);
-		GalnorioEvent.OnTapToContinueE -= HandleonShortTapE;
+		GalnorioEvent.OnTapToContinueE -= HandleOnTapToContinueE;
 	}
 
-	void HandleonShortTapE()
+	void HandleOnTapToContinueE()
 	{
 		// The flag is cleared first so only one tap acts. The calls below rebuild the state the
 		// sequence reaches from 4.1s onwards.

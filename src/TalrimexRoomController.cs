@@ -27,7 +27,7 @@ public class TalrimexRoomController : MonoBehaviour {
 		GalnorioEvent.OnRigGacha_SacE += HandleOnRigGacha_SacE;
 
 		GalnorioEvent.OnFusionAnimateE += HandleOnFusionAnimateE;
-		GalnorioEvent.OnPromoteAnimeteE += HandleOnPromoteAnimeteE;
+		GalnorioEvent.OnPromoteAnimateE += HandleOnPromoteAnimateE;
 
 		GalnorioEvent.OnAfterGachaAnimationE += HandleOnAfterGachaAnimationE;
 		GalnorioEvent.OnAfterUpgradeAnimationE += HandleOnAfterUpgradeAnimationE;
@@ -44,7 +44,7 @@ public class TalrimexRoomController : MonoBehaviour {
 		GalnorioEvent.OnRigGacha_SacE -= HandleOnRigGacha_SacE;
 
 		GalnorioEvent.OnFusionAnimateE -= HandleOnFusionAnimateE;
-		GalnorioEvent.OnPromoteAnimeteE -= HandleOnPromoteAnimeteE;
+		GalnorioEvent.OnPromoteAnimateE -= HandleOnPromoteAnimateE;
 
 		GalnorioEvent.OnAfterGachaAnimationE -= HandleOnAfterGachaAnimationE;
 		GalnorioEvent.OnAfterUpgradeAnimationE -= HandleOnAfterUpgradeAnimationE;
@@ -90,7 +90,7 @@ public class TalrimexRoomController : MonoBehaviour {
 	}
 
 
-	void HandleOnPromoteAnimeteE (int ArmorIndex, ArmorInventoryItem ArmorDataBefore, ArmorInventoryItem ArmorDataAfter)
+	void HandleOnPromoteAnimateE (int ArmorIndex, ArmorInventoryItem ArmorDataBefore, ArmorInventoryItem ArmorDataAfter)
 	{
 		MoveCameraToAnimatePost();
 		yPromote.DoUpgradeAnim(ArmorIndex, ArmorDataBefore, ArmorDataAfter);

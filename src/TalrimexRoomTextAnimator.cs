@@ -3,7 +3,7 @@ using System.Collections.Generic;
 public class TalrimexRoomTextAnimator : MonoBehaviour {
 
 	public List<GameObject> GachaTextParticles;
-	int tempIndex;
+	int shownIndex;
 	void OnEnable()
 	{
 		GalnorioEvent.OnShowGachaTextE += HandleOnShowGachaTextE;
@@ -24,7 +24,7 @@ public class TalrimexRoomTextAnimator : MonoBehaviour {
 	{
 		// Remembered so hide turns off the text that was last shown. A hide before any show uses
 		// index 0.
-		tempIndex = index;
+		shownIndex = index;
 		switch(index)
 		{
 			case 0:
@@ -42,7 +42,7 @@ public class TalrimexRoomTextAnimator : MonoBehaviour {
 
 	void HandleOnHideGachaTextE ()
 	{
-		GachaTextParticles[tempIndex].SetActive(false);
+		GachaTextParticles[shownIndex].SetActive(false);
 	}
 
 }

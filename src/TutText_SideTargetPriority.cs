@@ -12,20 +12,20 @@ public class TutText_SideTargetPriority : MonoBehaviour
 	{
 		string msg = GameDatabase.Instance.systemMessages[SystemMessageNames.ui_target_locked_priority.ToString()];
 		int playerLevel = PlayerProgress.Instance.Player.PlayerLevel.Level;
-		int levelDifference = 0;
+		int nextPriorityLevel = 0;
 		for (var i = 0; i < PriorityLevels.Length; i++)
 		{
 			if (playerLevel < PriorityLevels[i])
 			{
-				// Holds the next threshold above the player's level, not a difference. Level 5 or
+				// The next threshold above the player's level. Level 5 or
 				// level 3 gives LV8. At level 48 or above nothing matches and the text reads LV0.
-				levelDifference = PriorityLevels[i];
+				nextPriorityLevel = PriorityLevels[i];
 				break;
 			}
 		}
 		if (msg.Contains("~VALUE~"))
 		{
-			msg = msg.Replace("~VALUE~", "LV" + levelDifference);
+			msg = msg.Replace("~VALUE~", "LV" + nextPriorityLevel);
 		}
 		if (txtClassifier)
 		{

@@ -60,12 +60,12 @@ namespace NewAssembler {
         /// <summary>
         /// A repeated activation adds a duplicate entry. Remove only drops the first match.
         /// </summary>
-        void OnPlatformSetActive(bool isActive, GameObject gameObject) {
+        void OnPlatformSetActive(bool isActive, GameObject platform) {
             if(isActive) {
-                platforms.Add(gameObject);
+                platforms.Add(platform);
             }
             else {
-                platforms.Remove(gameObject);
+                platforms.Remove(platform);
             }
         }
 
@@ -93,9 +93,9 @@ namespace NewAssembler {
             GoToState(stateMainMenu);
         }
 
-        public void LoadPlatformByName(string name, Vector3 pos = default(Vector3)) {
-            // Resources.Load gives null when nothing matches name, and the next line then throws.
-            PlatformDetails platform = (PlatformDetails)Resources.Load(name);
+        public void LoadPlatformByName(string platformName, Vector3 pos = default(Vector3)) {
+            // Resources.Load gives null when nothing matches platformName, and the next line then throws.
+            PlatformDetails platform = (PlatformDetails)Resources.Load(platformName);
             StartCoroutine(platform.LoadPlatformToScene(pos, Vector3.zero, true));
         }
 

@@ -99,7 +99,7 @@ namespace Game.Tests.Armory
 		{
 			Load();
 			var inventory = PlayerProgress.Instance.Inventory;
-			if (promote) GalnorioEvent.PromoteAnimete(1, inventory.Armors[1], inventory.Armors[1]);
+			if (promote) GalnorioEvent.PromoteAnimate(1, inventory.Armors[1], inventory.Armors[1]);
 			else GalnorioEvent.FusionAnimate(1, inventory.Armors[1], inventory.Armors[1]);
 			EngineDriver.Run(0.5f);
 			Assert.Equal(Post("GachaCameraPost"), Camera);

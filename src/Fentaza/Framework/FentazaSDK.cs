@@ -358,7 +358,7 @@ namespace Fentaza.Framework
 					_instance.onGetInfoComplete (null);
 			}
 
-			public static void SubmitScore(string leaderboadID, int score, FentazaSDKDelegate.delegateSubmitLeaderboardScoreComplete onSubmitComplete)
+			public static void SubmitScore(string leaderboardId, int score, FentazaSDKDelegate.delegateSubmitLeaderboardScoreComplete onSubmitComplete)
 			{
 				if (!IsLogin) {
 					Debug.LogWarning ("User Not Login, Cancelling");
@@ -367,7 +367,7 @@ namespace Fentaza.Framework
 
 				TTDebug.Log ("[ Fentaza SDK ] Submit Leaderboard Score");
 
-				_instance.submitScore.Dispatch (leaderboadID, score, (bool isSuccess) => {
+				_instance.submitScore.Dispatch (leaderboardId, score, (bool isSuccess) => {
 					if(onSubmitComplete != null)
 						onSubmitComplete(isSuccess);
 				});

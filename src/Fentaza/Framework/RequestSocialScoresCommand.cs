@@ -54,7 +54,7 @@ namespace Fentaza.Framework
 
 			// The body is {"friendsList": [ids]} in UTF-8. An empty friends list sends an empty
 			// array.
-			Dictionary<string ,object> friendsList = new Dictionary<string, object> ();
+			Dictionary<string ,object> postData = new Dictionary<string, object> ();
 
 			string[] friendsArray = friends.PlayerFriends.Select (x => x.ObjectID).ToArray();
 			TTDebug.Log ("Friend Count : "+ friendsArray.Length);
@@ -63,9 +63,9 @@ namespace Fentaza.Framework
 				TTDebug.Log (friendsArray [i]);
 			}
 
-			friendsList.Add ("friendsList", friendsArray);
+			postData.Add ("friendsList", friendsArray);
 
-			byte[] payload = Encoding.UTF8.GetBytes (JsonMapper.ToJson (friendsList));
+			byte[] payload = Encoding.UTF8.GetBytes (JsonMapper.ToJson (postData));
 
 			// POST, because the id list travels in the body. TimeFrame and the limit of 15 go in
 			// the query, as for global scores.

@@ -93,16 +93,16 @@ namespace Fentaza.Framework
 					_leaderboardItems.Add (new UILeaderboardItemModel (_scores [i]));
 				}
 				else {
-					bool isImpd = false;
+					bool hasMatch = false;
 					for (int j = 0; j < _matches.Count; j++) {
 						if (_scores [i].Player.ObjectID.Equals (_matches [j].Attacker.ObjectID) || _scores[i].Player.ObjectID.Equals(_matches[j].Defender.ObjectID)) {
 							_matches [j].UpdateLeaderboard (_currentLeaderboard);
 							_leaderboardItems.Add (new UILeaderboardItemModel (_scores [i], _matches [j]));
-							isImpd = true;
+							hasMatch = true;
 						}
 					}
 
-					if (!isImpd) {
+					if (!hasMatch) {
 						if (IsMatchmakingEnable) {
 							TTMatchModel match = new TTMatchModel () {
 								Attacker = playerProfile.ToPlayerModel (),
