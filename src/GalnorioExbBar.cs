@@ -39,7 +39,7 @@ public class GalnorioExbBar : MonoBehaviour {
     void SetMainPercentage(ExpLevel exp)
     {
         // Example: level 3 with levelPercent 0.45 gives 345, and the bar shows 45%.
-        float amount = ((float)MainExpArmor.level + (float)MainExpArmor.levelPercent) * 100;
+        float amount = (MainExpArmor.level + MainExpArmor.levelPercent) * 100;
 
         int totalExp = Mathf.RoundToInt(amount);
 
@@ -58,7 +58,7 @@ public class GalnorioExbBar : MonoBehaviour {
 
     void SetFusedPercentage(ExpLevel exp)
     {
-        float amount = ((float)exp.level + (float)exp.levelPercent) *100;
+        float amount = (exp.level + exp.levelPercent) *100;
         TADebug.LogWarning(DebugFeature.UI, "Set EXP : " + amount);
         AnimTo(Mathf.RoundToInt(amount));
     }

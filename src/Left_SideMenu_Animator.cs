@@ -116,11 +116,10 @@ public class Left_SideMenu_Animator : MonoBehaviour
 
 	bool CheckEventMission()
 	{
-		bool b = false;
 		if (ZXMissionManager.Instance.eventMissions.Count > 0)
 		{
 			return true;
 		}
-		return b;
+		return false;
 	}
 }

@@ -231,8 +231,7 @@ public class PlayerIOService : MonoBehaviour, IIOService
     {
         List<MissionScenario> missions = ParseListOfMissionScenario(DBObject, missionAmount);
 
-        DailyMissionScenario mission = new DailyMissionScenario(DBObject.GetInt(DailyMissionScenario.INDEX), DBObject.GetDateTime(DailyMissionScenario.START_TIME).ToString("yyyy/MM/dd HH:mm:ss"), DBObject.GetDateTime(DailyMissionScenario.END_TIME).ToString("yyyy/MM/dd HH:mm:ss"), DBObject.GetString(DailyMissionScenario.KEYWORD), missions);
-        return mission;
+        return new DailyMissionScenario(DBObject.GetInt(DailyMissionScenario.INDEX), DBObject.GetDateTime(DailyMissionScenario.START_TIME).ToString("yyyy/MM/dd HH:mm:ss"), DBObject.GetDateTime(DailyMissionScenario.END_TIME).ToString("yyyy/MM/dd HH:mm:ss"), DBObject.GetString(DailyMissionScenario.KEYWORD), missions);
     }
 
     #endregion
@@ -327,10 +326,9 @@ public class PlayerIOService : MonoBehaviour, IIOService
     {
         List<MissionScenario> missions = ParseListOfMissionScenario(DBObject, missionAmount);
 
-        EventMissionScenario eventMission = new EventMissionScenario(DBObject.GetInt(DailyMissionScenario.INDEX), DBObject.GetDateTime(DailyMissionScenario.START_TIME).ToString("yyyy/MM/dd HH:mm:ss"), 
+        return new EventMissionScenario(DBObject.GetInt(DailyMissionScenario.INDEX), DBObject.GetDateTime(DailyMissionScenario.START_TIME).ToString("yyyy/MM/dd HH:mm:ss"), 
 	        DBObject.GetDateTime(DailyMissionScenario.END_TIME).ToString("yyyy/MM/dd HH:mm:ss"), DBObject.GetString(DailyMissionScenario.KEYWORD), missions,
 	        DBObject.GetString(EventMissionScenario.TITLE), DBObject.GetString(EventMissionScenario.SUB_TITLE), DBObject.GetString(EventMissionScenario.DESCRIPTION), DBObject.GetString(EventMissionScenario.IMAGE_URL), DBObject.GetString(EventMissionScenario.COUNTER_TEXT));
-        return eventMission;
     }
     #endregion
 
@@ -759,15 +757,14 @@ public class PlayerIOService : MonoBehaviour, IIOService
         List<MissionScenario> missionList = new List<MissionScenario>();
         for(int i = 0; i < missionAmount; i++)
         {
-            MissionScenario scenario = ParseMissionScenario(DBObject, i);
-            missionList.Add(scenario);
+            missionList.Add(ParseMissionScenario(DBObject, i));
         }
         return missionList;
     }
 
     private MissionScenario ParseMissionScenario(DatabaseObject DBObject, int index)
     {
-        MissionScenario scenario = new MissionScenario(
+        return new MissionScenario(
             DBObject.GetInt(DailyMissionScenario.MISSION_ELEMENT + index.ToString() + "." + MissionScenario.ID), 
             (MissionTypes)DBObject.GetInt(DailyMissionScenario.MISSION_ELEMENT + index.ToString() + "." + MissionScenario.MISSION_TYPE), 
             DBObject.GetBool(DailyMissionScenario.MISSION_ELEMENT + index.ToString() + "." + MissionScenario.IS_SINGLE_RUN), 
@@ -776,7 +773,6 @@ public class PlayerIOService : MonoBehaviour, IIOService
             DBObject.GetInt(DailyMissionScenario.MISSION_ELEMENT + index.ToString() + "." + MissionScenario.MAIN_REWARD_VALUE), 
             (GameRewardTypes)DBObject.GetInt(DailyMissionScenario.MISSION_ELEMENT + index.ToString() + "." + MissionScenario.EXTRA_REWARD_TYPE), 
             DBObject.GetInt(DailyMissionScenario.MISSION_ELEMENT + index.ToString() + "." + MissionScenario.EXTRA_REWARD_VALUE));
-        return scenario;
     }
 
     void OnDatabaseCreateSuccess(DatabaseObject DBobject)

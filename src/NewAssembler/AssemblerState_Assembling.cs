@@ -135,8 +135,7 @@ namespace NewAssembler{
 		private void OnElementLoadRandomClicked(System.Collections.Generic.List<string> itemList){
 			// Int Random.Range excludes the upper bound, so the index stays in 0..Count-1; the
 			// list must not be empty.
-			string itemName = itemList[Random.Range(0, itemList.Count)];
-			LoadItem (itemName);
+			LoadItem (itemList[Random.Range(0, itemList.Count)]);
 		}
 		
 		void LoadItem(string itemName){

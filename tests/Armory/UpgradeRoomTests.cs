@@ -79,7 +79,7 @@ namespace Game.Tests.Armory
 		public void TutorialDrawPaysAddsItsArmorOncePerEnable(bool premium, int armorID, int gears, int minerals)
 		{
 			Load();
-			Action draw = premium ? (Action)GalnorioEvent.RigGacha_Base : GalnorioEvent.RigGacha_Sac;
+			Action draw = premium ? GalnorioEvent.RigGacha_Base : GalnorioEvent.RigGacha_Sac;
 			draw();
 			GalnorioEvent.RigGacha_Sac();
 			GalnorioEvent.RigGacha_Base();

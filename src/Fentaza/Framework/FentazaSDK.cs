@@ -389,9 +389,7 @@ namespace Fentaza.Framework
 				_instance.getScoreSuccess.AddListener (OnScoreSuccess);
 				_instance.getScoreFail.AddListener (OnScoreFail);
 
-				LeaderboardRequestModel _model = new LeaderboardRequestModel (leaderboardId, timeFrame);
-
-				_instance.getGlobalScores.Dispatch (_model);
+				_instance.getGlobalScores.Dispatch (new LeaderboardRequestModel (leaderboardId, timeFrame));
 			}
 
 			public static void GetSocialScores(string leaderboardId, TTLeaderboardTimeFrame timeFrame, FentazaSDKDelegate.delegateGetLeaderboardScoreComplete onGetScoreComplete)
@@ -407,8 +405,7 @@ namespace Fentaza.Framework
 				_instance.getScoreSuccess.AddListener (OnScoreSuccess);
 				_instance.getScoreFail.AddListener (OnScoreFail);
 
-				LeaderboardRequestModel _model = new LeaderboardRequestModel (leaderboardId, timeFrame);
-				_instance.getSocialScores.Dispatch (_model);
+				_instance.getSocialScores.Dispatch (new LeaderboardRequestModel (leaderboardId, timeFrame));
 			}
 
 			/// <summary>
@@ -583,8 +580,7 @@ namespace Fentaza.Framework
 				_instance.matchNotifSuccess.AddListener(OnRequestMatchSuccess);
 				_instance.matchNotifFail.AddListener(OnRequestMatchFail);
 				
-				LeaderboardRequestModel model = new LeaderboardRequestModel(leaderboardId);
-				_instance.matchNotification.Dispatch(model);
+				_instance.matchNotification.Dispatch(new LeaderboardRequestModel(leaderboardId));
 			}
 
 			/// <summary>

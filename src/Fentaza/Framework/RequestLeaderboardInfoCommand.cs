@@ -75,8 +75,7 @@ namespace Fentaza.Framework
 					Fail ();
 				}
 			} else {
-				string msg = statusCode + "-" + responseText;
-				TTDebug.LogWarning ("[Leaderboard] Cannot get leaderboard! : " + msg);
+				TTDebug.LogWarning ("[Leaderboard] Cannot get leaderboard! : " + statusCode + "-" + responseText);
 
 				Fail ();
 			}

@@ -94,8 +94,7 @@ namespace Fentaza.Framework
 
 				try{
 					for (int i = 0; i < jsonData.Count; i++) {
-						TTScoreModel score = new TTScoreModel (jsonData [i]);
-						scores.Add (score);
+						scores.Add (new TTScoreModel (jsonData [i]));
 					}
 					leaderboardRepo.AddScores (scores);
 					scoreSuccessSignal.Dispatch (scores);
@@ -103,8 +102,7 @@ namespace Fentaza.Framework
 					Fail ();
 				}
 			} else {
-				string msg = statusCode + "-" + responseText;
-				TTDebug.LogWarning ("[Leaderboard] Cannot get scores! : " + msg);
+				TTDebug.LogWarning ("[Leaderboard] Cannot get scores! : " + statusCode + "-" + responseText);
 				Fail ();
 			}
 			Release ();

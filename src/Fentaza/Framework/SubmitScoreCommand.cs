@@ -71,8 +71,7 @@ namespace Fentaza.Framework
 					callback.Invoke (true);
 				}
 			} else {
-				string msg = statusCode + "-" + responseText;
-				TTDebug.LogWarning ("[Leaderboard] Cannot Submit Scores! : " + msg);
+				TTDebug.LogWarning ("[Leaderboard] Cannot Submit Scores! : " + statusCode + "-" + responseText);
 				Fail ();
 			}
 			Release ();

@@ -109,8 +109,7 @@ namespace Fentaza.Framework
 								Defender = _scores [i].Player
 							};
 							match.UpdateLeaderboard (_currentLeaderboard);
-							UILeaderboardItemModel newItem = new UILeaderboardItemModel (_scores [i], match);
-							_leaderboardItems.Add (newItem);
+							_leaderboardItems.Add (new UILeaderboardItemModel (_scores [i], match));
 						} else {
 							_leaderboardItems.Add (new UILeaderboardItemModel (_scores [i]));
 						}
