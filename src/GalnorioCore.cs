@@ -101,7 +101,7 @@ public class GalnorioCore : MonoBehaviour
         
         // A price at or above 999999 is shown as MAX, and OnUpgradeItem treats it as fully
         // upgraded.
-        if (UpgradeManager.Instance.upgradeItems[index].GetUpgradePrice().Price >= 999999)
+        if (UpgradeManager.Instance.upgradeItems[index].GetUpgradePrice().Price >= PriceData.MAX_PRICE)
         {
             CurrentPrice.text = "MAX";
             CurrentPriceShadow.text = "MAX";
@@ -125,7 +125,7 @@ public class GalnorioCore : MonoBehaviour
 
     public void OnUpgradeItem()
     {
-        if (UpgradeManager.Instance.upgradeItems[SelectedIndex].GetUpgradePrice().Price >= 999999)
+        if (UpgradeManager.Instance.upgradeItems[SelectedIndex].GetUpgradePrice().Price >= PriceData.MAX_PRICE)
         {
             FreedomDialog.Instance.SetDialog(FreedomDialogType.OK_DIALOG, SystemMessageNames.ui_armor_core_max_upgrade);
         }

@@ -47,7 +47,7 @@ namespace Host
 			d.SkillBoxes = new List<GalnorioSkillBox>();
 			d.SkillHighlight = new List<GameObject>();
 			SceneKit.Fill(d);
-			for (int i = 0; i < 5; i++)
+			for (int i = 0; i <= (int)RankEnum.A; i++)
 				SceneKit.Add<Image>("Star" + i, d.ArmorRank.transform);
 			for (int i = 0; i < 3; i++)
 			{

@@ -5,7 +5,7 @@ using Xunit;
 namespace Game.Tests.Armory
 {
 	/// <summary>
-	/// Jobs 7-11 through the FreedomArmory scene: details and equip, an added slot, core upgrades, fusion
+	/// Through the FreedomArmory scene: details and equip, an added slot, core upgrades, fusion
 	/// preview on the exp bar, inventory pages; then the rules they rest on. The new player owns Recruit
 	/// Frame (slot 0, equipped, Lv 1) and Scout Frame (slot 1, Lv 3 40%), 8 slots, 1000 gears.
 	/// </summary>

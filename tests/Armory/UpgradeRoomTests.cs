@@ -8,7 +8,7 @@ using Xunit;
 namespace Game.Tests.Armory
 {
 	/// <summary>
-	/// Jobs 12-14 in the upgrade room of FreedomArmory: the gacha reveal, the tutorial draws, the fusion and
+	/// The upgrade room of FreedomArmory: the gacha reveal, the tutorial draws, the fusion and
 	/// promote animations; then the rank texts and the blinding light.
 	/// </summary>
 	public class UpgradeRoomTests

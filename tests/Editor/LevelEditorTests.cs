@@ -9,7 +9,7 @@ using Xunit;
 
 namespace Game.Tests.Editor
 {
-	/// <summary>The level editor (jobs 20-21), run from the project root as the host runs it.</summary>
+	/// <summary>The level editor, run from the project root as the host runs it.</summary>
 	public class LevelEditorTests : IDisposable
 	{
 		readonly string oldDirectory = Directory.GetCurrentDirectory();
@@ -50,7 +50,7 @@ namespace Game.Tests.Editor
 		}
 
 		[Fact]
-		public void Job20_AssemblerListsLoadsWrapsChainsDeletesAndTestPlays()
+		public void AssemblerListsLoadsWrapsChainsDeletesAndTestPlays()
 		{
 			var manager = OpenAssembling();
 			Assert.Equal(new[] { "Platform-Flat", "Platform-Pillars", "Platform-Slanted" }, manager.platformNames);
@@ -85,7 +85,7 @@ namespace Game.Tests.Editor
 		}
 
 		[Fact]
-		public void Job21_ControllerListsFoldersAddsIntoActiveSectionPansAndOpensTester()
+		public void ControllerListsFoldersAddsIntoActiveSectionPansAndOpensTester()
 		{
 			Host.Program.Start("PlatformAssembler");
 			EngineDriver.Run(1f);

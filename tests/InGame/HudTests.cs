@@ -4,7 +4,7 @@ using Xunit;
 namespace Game.Tests.InGame
 {
 	/// <summary>
-	/// Jobs 16-18 in GurlGame: the combo display, the wave banner, the ready text and the whole-screen fader.
+	/// In GurlGame: the combo display, the wave banner, the ready text and the whole-screen fader.
 	/// </summary>
 	public class HudTests
 	{

@@ -4,7 +4,7 @@ using Xunit;
 namespace Game.Tests.InGame
 {
 	/// <summary>
-	/// Job 15 in GurlGame: the pause menu opened by the Pause action, the resume countdown, the exit
+	/// In GurlGame: the pause menu opened by the Pause action, the resume countdown, the exit
 	/// dialog and the settings toggles.
 	/// </summary>
 	public class PauseMenuTests

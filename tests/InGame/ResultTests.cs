@@ -4,7 +4,7 @@ using Xunit;
 namespace Game.Tests.InGame
 {
 	/// <summary>
-	/// Job 19 in FreedomResult: the priority window (ARC_01) as ArcherResultController's first step.
+	/// In FreedomResult: the priority window (ARC_01) as ArcherResultController's first step.
 	/// </summary>
 	public class ResultTests
 	{
