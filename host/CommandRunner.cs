@@ -40,20 +40,20 @@ namespace Host
 			}
 		}
 
-		void Execute(string verb, string[] a)
+		void Execute(string verb, string[] args)
 		{
 			switch (verb)
 			{
-				case "load": EngineDriver.LoadScene(a[0]); EngineDriver.Frame(); break;
-				case "wait": EngineDriver.Run(float.Parse(a[0], CultureInfo.InvariantCulture)); break;
-				case "key": EngineDriver.PressKey((KeyCode)Enum.Parse(typeof(KeyCode), a[0])); EngineDriver.Frame(); break;
-				case "gui": EngineDriver.QueueGuiClick(a[0]); EngineDriver.Frame(); break;
-				case "click": EngineDriver.QueueGuiClick(new Vector2(float.Parse(a[0], CultureInfo.InvariantCulture), float.Parse(a[1], CultureInfo.InvariantCulture))); EngineDriver.Frame(); break;
-				case "call": Call(a[0], a[1], a.Skip(2).ToArray()); EngineDriver.Frame(); break;
-				case "press": Press(a[0]); EngineDriver.Frame(); break;
-				case "show": Show(Find(a[0]).transform, a[0], ""); break;
-				case "state": State(a[0]); break;
-				case "set": Set(a[0], string.Join(" ", a.Skip(1))); break;
+				case "load": EngineDriver.LoadScene(args[0]); EngineDriver.Frame(); break;
+				case "wait": EngineDriver.Run(float.Parse(args[0], CultureInfo.InvariantCulture)); break;
+				case "key": EngineDriver.PressKey((KeyCode)Enum.Parse(typeof(KeyCode), args[0])); EngineDriver.Frame(); break;
+				case "gui": EngineDriver.QueueGuiClick(args[0]); EngineDriver.Frame(); break;
+				case "click": EngineDriver.QueueGuiClick(new Vector2(float.Parse(args[0], CultureInfo.InvariantCulture), float.Parse(args[1], CultureInfo.InvariantCulture))); EngineDriver.Frame(); break;
+				case "call": Call(args[0], args[1], args.Skip(2).ToArray()); EngineDriver.Frame(); break;
+				case "press": Press(args[0]); EngineDriver.Frame(); break;
+				case "show": Show(Find(args[0]).transform, args[0], ""); break;
+				case "state": State(args[0]); break;
+				case "set": Set(args[0], string.Join(" ", args.Skip(1))); break;
 				default: throw new ArgumentException("unknown command " + verb);
 			}
 		}

@@ -53,16 +53,16 @@ namespace UnityEngine
 		/// <summary>Moves under newParent (last child); keeps the world position/rotation/scale when worldPositionStays.</summary>
 		public void SetParent(Transform newParent, bool worldPositionStays)
 		{
-			Vector3 wp = position, ws = lossyScale;
-			Quaternion wr = rotation;
+			Vector3 worldPosition = position, worldScale = lossyScale;
+			Quaternion worldRotation = rotation;
 			parentT?.children.Remove(this);
 			parentT = newParent;
 			newParent?.children.Add(this);
 			if (worldPositionStays)
 			{
-				position = wp;
-				rotation = wr;
-				localScl = newParent is null ? ws : Divide(ws, newParent.lossyScale);
+				position = worldPosition;
+				rotation = worldRotation;
+				localScl = newParent is null ? worldScale : Divide(worldScale, newParent.lossyScale);
 			}
 			EngineDriver.RefreshTree(attachedTo);
 		}
