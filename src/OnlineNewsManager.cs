@@ -70,6 +70,8 @@ public class OnlineNewsManager : MonoBehaviour
 		if (!isInitTried)
 		{
 			isInitTried = true;
+			// Deinit first, so the service runs one update loop, not one more per retry.
+			Service.Deinit();
 			Service.onInitializeFinishedE += OnServiceInitialized;
 			Service.Init();
 			return;
