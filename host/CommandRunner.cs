@@ -134,7 +134,8 @@ namespace Host
 			else if (pick.Item2.ReturnType != typeof(void)) output.WriteLine("= " + Format(result));
 		}
 
-		static object Convert(string s, Type t)
+		/// <summary>A command argument as type t (also for the SDK calls of SdkObjects).</summary>
+		internal static object Convert(string s, Type t)
 		{
 			if (t == typeof(string)) return s;
 			if (t.IsEnum) return Enum.Parse(t, s, true);

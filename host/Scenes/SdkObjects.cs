@@ -76,7 +76,7 @@ namespace Host
 				{
 					int next = 0;
 					values = method.GetParameters().Select(p => IsCallback(p.ParameterType) ? Printer(p.ParameterType, name)
-						: next < args.Length ? Convert(args[next++], p.ParameterType) : p.DefaultValue).ToArray();
+						: next < args.Length ? CommandRunner.Convert(args[next++], p.ParameterType) : p.DefaultValue).ToArray();
 				}
 				catch (Exception e) when (e is InvalidCastException || e is FormatException || e is Newtonsoft.Json.JsonException)
 				{
@@ -99,15 +99,6 @@ namespace Host
 		static bool IsCallback(Type type)
 		{
 			return typeof(Delegate).IsAssignableFrom(type);
-		}
-
-		static object Convert(string s, Type type)
-		{
-			if (type == typeof(string)) return s;
-			if (s == "null") return null;
-			if (type.IsEnum) return Enum.Parse(type, s, true);
-			if (s.StartsWith("{") || s.StartsWith("[")) return Newtonsoft.Json.JsonConvert.DeserializeObject(s, type);
-			return System.Convert.ChangeType(s, type, CultureInfo.InvariantCulture);
 		}
 
 		/// <summary>A delegate of the given type that logs its arguments under the label.</summary>
