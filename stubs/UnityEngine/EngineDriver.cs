@@ -20,7 +20,6 @@ namespace UnityEngine
 		internal static string pendingLevel;
 
 		public static string CurrentScene { get; private set; }
-		public static int CurrentSceneIndex { get; private set; } = -1;
 		public static bool QuitRequested { get; internal set; }
 		/// <summary>Every Debug.LogError/LogException message (exceptions thrown by messages and coroutines too) since Reset.</summary>
 		public static List<string> Errors { get; } = new List<string>();
@@ -35,8 +34,8 @@ namespace UnityEngine
 			foreach (GameObject g in all.ToArray()) if (g.transform.parentT is null) DestroyNow(g);
 			all.Clear(); destroyQueue.Clear(); liveCoroutines.Clear();
 			assets.Clear(); scenes.Clear(); Resources.cache.Clear(); Input.Clear(); GUI.clicks.Clear(); GUI.EndPass(); Errors.Clear();
-			pendingLevel = null; CurrentScene = null; CurrentSceneIndex = -1; QuitRequested = false;
-			Time.time = Time.deltaTime = Time.unscaledTime = Time.unscaledDeltaTime = 0f;
+			pendingLevel = null; CurrentScene = null; QuitRequested = false;
+			Time.time = Time.deltaTime = Time.unscaledDeltaTime = 0f;
 			Time.frameCount = 0; Time.timeScale = 1f;
 		}
 
@@ -79,7 +78,6 @@ namespace UnityEngine
 				if (!g.destroyed && g.transform.parentT is null && !g.dontDestroy && !g.isPrefab) DestroyNow(g);
 			destroyQueue.RemoveAll(o => o.destroyed);
 			CurrentScene = name;
-			CurrentSceneIndex = index;
 			loading = true;
 			try { scenes[index].Value(); }
 			catch (Exception e) { Debug.LogException(e); }
@@ -94,15 +92,16 @@ namespace UnityEngine
 		{
 			Time.frameCount++;
 			Time.unscaledDeltaTime = dt;
-			Time.unscaledTime += dt;
 			Time.deltaTime = dt * Time.timeScale;
 			Time.time += Time.deltaTime;
 			Input.BeginFrame();
 
-			foreach (MonoBehaviour mb in Behaviours()) if (mb.enableCalled && !mb.startCalled && !mb.destroyed) RunStart(mb);
-			foreach (MonoBehaviour mb in Behaviours()) if (mb.enableCalled && mb.startCalled && !mb.destroyed) Send(mb, "Update");
+			// One snapshot serves the frame: a behaviour added later in it has not started, so it gets no Update or OnGUI.
+			List<MonoBehaviour> live = Behaviours();
+			foreach (MonoBehaviour mb in live) if (mb.enableCalled && !mb.startCalled && !mb.destroyed) RunStart(mb);
+			foreach (MonoBehaviour mb in live) if (mb.enableCalled && mb.startCalled && !mb.destroyed) Send(mb, "Update");
 			foreach (Coroutine co in liveCoroutines.ToArray()) if (co.Due(false)) co.Step();
-			foreach (MonoBehaviour mb in Behaviours()) if (mb.enableCalled && mb.startCalled && !mb.destroyed) Send(mb, "OnGUI");
+			foreach (MonoBehaviour mb in live) if (mb.enableCalled && mb.startCalled && !mb.destroyed) Send(mb, "OnGUI");
 			GUI.EndPass();
 			foreach (Coroutine co in liveCoroutines.ToArray()) if (co.Due(true)) co.Step();
 

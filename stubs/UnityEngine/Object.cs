@@ -21,8 +21,6 @@ namespace UnityEngine
 			set { if (this is Component c && c.attachedTo is not null) c.attachedTo.objName = value; else objName = value; }
 		}
 
-		public int GetInstanceID() { return id; }
-
 		static bool Dead(Object o) { return o is null || o.destroyed; }
 
 		public static implicit operator bool(Object o) { return !Dead(o); }
