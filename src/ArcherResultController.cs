@@ -33,12 +33,6 @@ public class ArcherResultController : FSMSystem
 		}
 	}
 
-	/// <summary>Leaving the scene during step 1 unhooks it from the tap event.</summary>
-	void OnDestroy()
-	{
-		Step1.OnExit();
-	}
-
 	public void ShowTapToContinue(bool isShow)
 	{
 		txtTapToContinue.gameObject.SetActive(isShow);

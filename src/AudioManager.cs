@@ -9,46 +9,36 @@ public class AudioManager : MonoBehaviour
 {
 	public static AudioManager Instance { get; private set; }
 
-	public bool isMusicActive = true;
-	public bool isSFXActive = true;
-	public bool isVoiceActive = true;
-
 	void Awake()
 	{
 		Instance = this;
-		isMusicActive = PlayerProgress.Instance.Settings.IsMusicActive;
-		isSFXActive = PlayerProgress.Instance.Settings.IsSFXActive;
-		isVoiceActive = PlayerProgress.Instance.Settings.IsVoiceActive;
 	}
 
 	public void PlaySFX(GameParameters.SFX sfx)
 	{
-		if (isSFXActive)
+		if (PlayerProgress.Instance.Settings.IsSFXActive)
 			Debug.Log("[Audio] SFX " + sfx);
 	}
 
 	public void PlayVoice(GameParameters.Voices voice)
 	{
-		if (isVoiceActive)
+		if (PlayerProgress.Instance.Settings.IsVoiceActive)
 			Debug.Log("[Audio] Voice " + voice);
 	}
 
 	public void SetActiveMusic(bool isActive)
 	{
-		isMusicActive = isActive;
 		PlayerProgress.Instance.Settings.IsMusicActive = isActive;
 		Debug.Log("[Audio] Music " + (isActive ? "on" : "off"));
 	}
 
 	public void SetActiveSFX(bool isActive)
 	{
-		isSFXActive = isActive;
 		PlayerProgress.Instance.Settings.IsSFXActive = isActive;
 	}
 
 	public void SetActiveVoice(bool isActive)
 	{
-		isVoiceActive = isActive;
 		PlayerProgress.Instance.Settings.IsVoiceActive = isActive;
 	}
 }

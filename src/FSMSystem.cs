@@ -22,11 +22,8 @@ public class FSMSystem : MonoBehaviour {
 	/// handlers and listeners do not outlive it.
 	/// </summary>
 	public virtual void OnDisable() {
-		if (!ReferenceEquals(currentState, null)) {
-			currentState.OnExit();
-			previousState = currentState;
-			currentState = null;
-		}
+		if (!ReferenceEquals(currentState, null))
+			ExitCurrent(null);
 	}
 
 	public void AddState(FSMState state) {

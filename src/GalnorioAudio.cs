@@ -1,8 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// The menu and armory sound cues, each one GameParameters.SFX played through AudioManager (logged
-/// directly when the scene has no AudioManager).
+/// The menu and armory sound cues, each one GameParameters.SFX played through AudioManager.
 /// </summary>
 public static class GalnorioAudio
 {
@@ -24,9 +23,6 @@ public static class GalnorioAudio
 
 	static void Play(GameParameters.SFX sfx)
 	{
-		if (AudioManager.Instance)
-			AudioManager.Instance.PlaySFX(sfx);
-		else
-			Debug.Log("[Audio] SFX " + sfx);
+		AudioManager.Instance.PlaySFX(sfx);
 	}
 }

@@ -13,15 +13,7 @@ public class SceneManager : MonoBehaviour
 
 	void Awake()
 	{
-		// The copy that arrives with a later scene leaves the living one in charge.
-		if (Instance && Instance != this)
-		{
-			Destroy(gameObject);
-			return;
-		}
 		Instance = this;
-		if (transform.parent == null)
-			DontDestroyOnLoad(gameObject);
 	}
 
 	public void GoToScene(TargetScenes scene)

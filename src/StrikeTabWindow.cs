@@ -5,6 +5,6 @@ public class StrikeTabWindow : FreedomTabWindow
 {
 	public void HideWindow()
 	{
-		Hide(0f, AnimTime);
+		HideAndDisable();
 	}
 }
